@@ -1,0 +1,23 @@
+using Parquet.Data;
+using Parquet.Schema;
+using System;
+
+namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Codecs
+{
+    /// <summary>
+    /// Byte arrays per row; elements non-nullable.
+    /// </summary>
+    public class ByteArrayCodec : ArrayCodec<byte>
+    {
+        public override DataColumn CreateColumn(DataField field, Array data) =>
+            ArrayCodecHelper.CreateColumn(field, (byte[][])data, (byte i) => (byte)i);
+
+        public override System.Array GetColumnValues(long rowCount, DataColumn column) =>
+            ArrayCodecHelper.ParseColumn(rowCount, column, (byte i) => (byte)i);
+
+        /// <summary>
+        /// Non-nullable, although the helper writes a null value for an empty row.
+        /// </summary>
+        protected override bool IsNullable => false;
+    }
+}

@@ -1,0 +1,19 @@
+using Selmetra.Fentetra.Lib.Ohco.Tables;
+
+namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers
+{
+    [Columnizer.Table(102, "Session PQ Energy", 4)]
+    public partial class Columnizer102 : Columnizer<OhcoTable102>
+    {
+        public Columnizer102(ParquetRowGroupLimits.Limits limits) : base(limits) { }
+        /// <summary>
+        /// Parameterless constructor defaults the row group size limits to the large-size limits.
+        /// </summary>
+        public Columnizer102() : base(ParquetRowGroupLimits.Bigs)                { }
+
+        /// <summary>
+        /// Must match the id given in the Table attribute above.
+        /// </summary>
+        public override int TableId => 102;
+    }
+}
