@@ -102,8 +102,7 @@ public class HumanReadableNumbers
             return "-";
         }
 
-        // The value is still bytes per second; only the unit label says "b".
-        return HumanReadableNumbers.PrettyNumber(bytes / span.TotalSeconds, unit: "b") + "ps";
+        return HumanReadableNumbers.PrettyNumber(bytes * 8 / span.TotalSeconds, unit: "b") + "ps";
     }
 
     public static string PrettyNumber(
@@ -114,9 +113,8 @@ public class HumanReadableNumbers
         string      format  = null
     )
     {
-        // Groups of three decimal digits: 1500 gives order 1, and 0.002 gives order -1. A negative
-        // value has no Log10, so it gives NaN and an undefined int cast.
-        int order = Math.Abs(value ?? 0) > 0 ? (int)Math.Floor(Math.Log10(value ?? 0) / 3) : 0;
+        // Groups of three decimal digits: 1500 and -1500 give order 1, and 0.002 gives order -1.
+        int order = Math.Abs(value ?? 0) > 0 ? (int)Math.Floor(Math.Log10(Math.Abs(value ?? 0)) / 3) : 0;
         var suffix = "";
         switch (Math.Sign(order))
         {

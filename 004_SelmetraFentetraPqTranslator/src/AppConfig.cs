@@ -22,6 +22,14 @@ class AppConfig
     public bool GetDeleteTempFiles(bool defaultValue) => GetOptionalBool("temp:delete-files", defaultValue);
     public bool GetIsDownloadMode(bool defaultValue) => GetOptionalBool("temp:download-mode", defaultValue);
     public TimeSpan GetPipeConnectTimeout() => GetTimeSpan("pipe:connect-timeout", TimeSpan.FromSeconds(5));
+    /// <summary>
+    /// Tried after the requested parquetizer type; Auto is no valid fallback.
+    /// </summary>
+    public ParquetizerType GetFallbackParquetizerType() => GetEnum("parquetizer:fallback-type", ParquetizerType.Net);
+    /// <summary>
+    /// Tried after the requested compression; the only one tried when none was requested.
+    /// </summary>
+    public ParquetCompressionMethod GetFallbackParquetizerCompressionMethod() => GetEnum("parquetizer:fallback-compression", ParquetCompressionMethod.Snappy);
     private readonly ILogger log = Log.ForContext<AppConfig>();
 
     private void LogInvalidKey(string keyName, string defaultValue)

@@ -7,7 +7,7 @@ using Selmetra.Fentetra.PqTranslator.Compression;
 using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream;
 using Serilog;
 
-namespace Selmetra.Fentetra.PqTranslator
+namespace Selmetra.Fentetra.PqTranslator.CommandLineOptions
 {
   /// <summary>
   /// Restores a recorded stream. Input can come from a file or a pipe, and output can go to a file,

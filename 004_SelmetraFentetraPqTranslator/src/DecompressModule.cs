@@ -28,7 +28,7 @@ internal class DecompressModule
             using (var inputFile = File.Open(options.InputFile, FileMode.Open))
             {
                 //write
-                using (var outputFile = File.Create(options.OutputFile))
+                using (var outputFile = options.IsNullOutput() ? Stream.Null : File.Create(options.OutputFile))
                 {
                     //decompress
                     using(var decompressor = new Decompressor(outputFile))
@@ -40,7 +40,7 @@ internal class DecompressModule
                         {
                             len = inputFile.Read(buffer, 0, buffer.Length);
                             decompressor.Write(buffer, 0, len);
-                        } while (len == buffer.Length);
+                        } while (len > 0);
                     }
                 }
             }

@@ -105,9 +105,9 @@ class InputPipeProtocol : Stream
         {
             //read header
             this.log.Verbose("pipe reading header");
-            // A single ReadAsync is assumed to return the whole header; a short pipe read fails
-            // instead of being retried.
-            int read = await this.pipe.ReadAsync(this.headerBuf, 0, this.headerBuf.Length, cancellationToken);
+            // A pipe read may return fewer bytes than asked, so it is repeated until the header is
+            // complete; only the end of the stream leaves it short.
+            int read = await this.pipe.ReadAtLeastAsync(this.headerBuf, this.headerBuf.Length, false, cancellationToken);
             if (read != this.headerBuf.Length)
             {
                 throw new Exception($"not enough data for header, expected {this.headerBuf.Length} received {read}");
@@ -126,8 +126,8 @@ class InputPipeProtocol : Stream
             this.log.Verbose($"pipe reading payload {this.header.Len}B for header #{this.header.Seq}");
             if (this.header.Len > 0)
             {
-                // The same single-read assumption applies to the payload.
-                int len = await this.pipe.ReadAsync(this.payloadBuf, 0, this.header.Len, cancellationToken);
+                // The payload is read until complete in the same way.
+                int len = await this.pipe.ReadAtLeastAsync(this.payloadBuf.AsMemory(0, this.header.Len), this.header.Len, false, cancellationToken);
                 if (len != this.header.Len)
                 {
                     throw new Exception($"not enough payload data, expected {this.header.Len} received {len}");

@@ -87,13 +87,13 @@ namespace Selmetra.Fentetra.PqTranslator
       using (var input = File.OpenRead(tempFilePath))
       {
         int n;
-        // Stops after the first read that returns less than a full buffer.
+        // Stops at the end of the file.
         do
         {
           n = await input.ReadAsync(buf, 0, buf.Length);
           if (n > 0) 
             await consumer.WriteAsync(buf, 0, n);
-        } while (n == buf.Length);
+        } while (n > 0);
       }
       
       log.Debug("sending " + tempFilePath + " finished");

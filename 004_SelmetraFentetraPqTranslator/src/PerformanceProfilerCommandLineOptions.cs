@@ -1,6 +1,6 @@
 using CommandLine;
 
-namespace Selmetra.Fentetra.PqTranslator
+namespace Selmetra.Fentetra.PqTranslator.CommandLineOptions
 {
   /// <summary>
   /// Hidden verb that takes no options.

@@ -5,7 +5,7 @@ using Selmetra.Fentetra.PqTranslator.Compression;
 using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream;
 using Serilog;
 
-namespace Selmetra.Fentetra.PqTranslator
+namespace Selmetra.Fentetra.PqTranslator.CommandLineOptions
 {
   /// <summary>
   /// Main mode, fed through a named pipe and coordinated with the caller by two named mutexes.
@@ -16,7 +16,7 @@ namespace Selmetra.Fentetra.PqTranslator
     [Option("pipe", Required = true, HelpText = "name of pipe for data transfer")]
     public string PipeName { get; set; }
 
-    [Option("message-size", Required = true, HelpText = "max size of pipe message in bytes (default 65535)", Default = 65535)]
+    [Option("message-size", Required = false, HelpText = "max size of pipe message in bytes (default 65535)", Default = 65535)]
     public  int PipeMessageSize { get; set; }
 
     [Option("green-light", Required = true, HelpText = "name of mutex starting the execution")]
@@ -56,8 +56,8 @@ namespace Selmetra.Fentetra.PqTranslator
     public int BigsRowGroupSizeInMegabytes { get; set; }
     /// <summary>
     /// The size is given in megabytes and converted to bytes, for example 512 becomes 536870912.
-    /// Values of 2048 and above overflow int.
+    /// Values of 2048 and above are capped at int.MaxValue.
     /// </summary>
-    public int BigsRowGroupSize => BigsRowGroupSizeInMegabytes * 1024 * 1024;
+    public int BigsRowGroupSize => (int)Math.Min(BigsRowGroupSizeInMegabytes * 1024L * 1024L, int.MaxValue);
   }
 }

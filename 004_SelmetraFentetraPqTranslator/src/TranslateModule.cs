@@ -1,5 +1,6 @@
 using Selmetra.Fentetra.Lib.Ohco;
 using Selmetra.Fentetra.Lib.Ohco.Reader;
+using Selmetra.Fentetra.Lib.Ohco.Tables;
 using Selmetra.Fentetra.Lib.Platform.ClrTypes;
 using Selmetra.Fentetra.Lib.Units;
 using Selmetra.Fentetra.PqTranslator.Compression;
@@ -113,7 +114,7 @@ class TranslateModule
                 {
                     switch (head.TableId.Kind())
                     {
-                        case OhcoTableKind.Big:
+                        case OhcoTableKind.Data:
                             dataTimes.Add(head.Timestamp.AsDateTime);
                             // The id is used as an index into tableCounter, which has 255 slots,
                             // so a big table id of 255 or more throws IndexOutOfRangeException and
@@ -122,24 +123,25 @@ class TranslateModule
                             tableCounter[tableId]++;
                             await columnizer!.AddRowAsync(head, table);
                             break;
-                        case OhcoTableKind.Small:
-                        case OhcoTableKind.Final:
-                        case OhcoTableKind.Trailer:
+                        case OhcoTableKind.Meta:
+                        case OhcoTableKind.Other:
                             await metaFileWriter!.AddAsync(head, block);
                             break;
                         default:
                             throw new ArgumentOutOfRangeException();
                     }
-                    return OhcoReader.TableCallbackRsp.Continue;
+                    return OhcoReader.TableCallbackRsp.Default;
                 };
 
                 parquetizerScheduler = new ParquetizerScheduler(
                     CreateOutputParquetMessageComposer,
+                    options.ParquetizerType,
                     options.ParquetCompression,
+                    tempFileProvider,
                     cancel.Token);
                 columnizer = new Columnizer(parquetizerScheduler, new ColumnizerPool());
 
-                if (options.FelCompression != FelCompressionMethod.DiscardData)
+                if (options.FelCompression != Algorithm.DiscardData)
                 {
                     outputRawFelStream = CreateOutputMessageComposer(MessageId.RawFelData, OutputMessageComposerKind.Fel);
                     felCompressor = new CompressorStream(
@@ -259,16 +261,15 @@ class TranslateModule
         finally
         {
             // Each cleanup step is wrapped on its own, so one failing step does not skip the
-            // others, and an exception from cleanup cannot replace the return value.
-            ExceptionSwallower.Execute(null, progressTimer.Dispose);
-            ExceptionSwallower.Execute(null, perfmon.Stop);
-            ExceptionSwallower.Execute(null, perfmon.Dispose);
-            ExceptionSwallower.Execute(null, cancel.Dispose);
-            ExceptionSwallower.Execute(null, () => metaFile?.Dispose());
-            ExceptionSwallower.Execute(null, () => pipe?.Dispose());
-            ExceptionSwallower.Execute(null, () => felCompressor?.Dispose());
-            ExceptionSwallower.Execute(null, () => outputRawFelStream?.Dispose());
-            await ExceptionSwallower.ExecuteAsync(null, async () =>
+            // others, and an exception from cleanup cannot replace the return value. The pipe and
+            // the token source go last, since the compressor, composers and scheduler use them.
+            ExceptionSwallower.Execute(log, progressTimer.Dispose);
+            ExceptionSwallower.Execute(log, perfmon.Stop);
+            ExceptionSwallower.Execute(log, perfmon.Dispose);
+            ExceptionSwallower.Execute(log, () => metaFile?.Dispose());
+            ExceptionSwallower.Execute(log, () => felCompressor?.Dispose());
+            ExceptionSwallower.Execute(log, () => outputRawFelStream?.Dispose());
+            await ExceptionSwallower.ExecuteAsync(log, async () =>
             {
                 if (parquetizerScheduler != null)
                 {
@@ -277,7 +278,9 @@ class TranslateModule
                     await parquetizerScheduler.DisposeAsync();
                 }
             });
-            ExceptionSwallower.Execute(null, () =>
+            ExceptionSwallower.Execute(log, () => pipe?.Dispose());
+            ExceptionSwallower.Execute(log, cancel.Dispose);
+            ExceptionSwallower.Execute(log, () =>
             {
                 if (DeleteTempFiles)
                 {

@@ -67,7 +67,7 @@ public static class Network
             throw new NotSupportedException("UDP Broadcast is an IPv4 concept. IPv6 uses Multicast.");
         }
         var address = BinaryPrimitives.ReadUInt32BigEndian(network.BaseAddress.GetAddressBytes());
-        var mask = uint.MaxValue >> network.PrefixLength;
+        var mask = (uint)(0xFFFFFFFFUL >> network.PrefixLength);
         var broadcast = address | mask;
         var bytes = new byte[4];
         BinaryPrimitives.WriteUInt32BigEndian(bytes, broadcast);

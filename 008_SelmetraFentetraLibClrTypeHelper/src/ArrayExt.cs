@@ -54,9 +54,9 @@ public static class ArrayExt
             }
 
             // classes do have a target int constructor
-            if (dstElemType.IsClass)
+            if (dstElemType.IsClass && !dstElemType.IsArray)
             {
-                // Any reference element type lands here, including string, so it needs a
+                // Any reference element type but an array lands here, including string, so it needs a
                 // constructor taking the source integer type.
                 return ConvertClass(src, dstElemType);
             }

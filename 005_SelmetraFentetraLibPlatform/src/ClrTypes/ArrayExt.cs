@@ -133,7 +133,7 @@ public static class ArrayExt
 
             // Enum and class targets are handled only from long, int or short sources.
             if (dstElementType.IsEnum) return ConvertEnum(src, dstElementType);
-            if (dstElementType.IsClass) return ConvertClass(src, dstElementType);
+            if (dstElementType.IsClass && !dstElementType.IsArray) return ConvertClass(src, dstElementType);
 
             var srcElementType = srcType.GetElementType()!;
             var dstArray = Array.CreateInstance(dstElementType, src.Length);

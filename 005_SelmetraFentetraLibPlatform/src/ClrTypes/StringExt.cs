@@ -34,7 +34,7 @@ namespace Selmetra.Fentetra.Lib.Platform.ClrTypes {
         /// </summary>
         public static string TrimZerosRight( this string str ) {
             while( !string.IsNullOrEmpty( str ) &&
-                   str.EndsWith( "\0" )
+                   str.EndsWith( '\0' )
             ) {
                 str = str.Substring( 0, str.Length - 1 );
             }

@@ -1,0 +1,48 @@
+using Selmetra.Fentetra.Lib.ClrTypeHelper;
+
+namespace Selmetra.Fentetra.Lib.ClrTypeHelper.Tests;
+
+public class ClrTypeHelperTests
+{
+    [Fact]
+    public void ChangeType_converts_arrays_through_the_custom_converters_and_jagged_arrays_per_row()
+    {
+        var ticks = new DateTime(2024, 1, 2, 0, 0, 0, DateTimeKind.Utc).Ticks;
+        var dates = (DateTime[])new[] { ticks }.ChangeType(typeof(DateTime[]));
+        Assert.Equal(DateTimeKind.Utc, dates[0].Kind);
+        Assert.Equal(ticks, dates[0].Ticks);
+        var jagged = (ushort[][])new[] { new short[] { -1, 2 } }.ChangeType(typeof(ushort[][]));
+        Assert.Equal(new ushort[] { 65535, 2 }, jagged[0]);
+        Assert.Equal(typeof(short), new[] { new short[1] }.GetElementType2D());
+        Assert.Equal(new[] { 2, 3 }, (int[])new[] { 1, 2, 3, 4 }.SubArray(1, 2));
+    }
+
+    [Fact]
+    public void TypeExt_reinterprets_signed_and_unsigned_and_rejects_others()
+    {
+        Assert.Equal(uint.MaxValue, typeof(int).ChangeType(-1, typeof(uint)));
+        Assert.Throws<NotSupportedException>(() => typeof(string).ChangeType("x", typeof(int)));
+    }
+
+    [Fact]
+    public void First_regular_HResult_is_found_inside_aggregates()
+    {
+        var inner = new IOException("disk full", unchecked((int)HResult.ErrorDiskFull));
+        var ex = new AggregateException(new AggregateException(inner));
+        Assert.Equal(unchecked((int)HResult.ErrorDiskFull), ex.GetFirstRegularHResultError());
+        Assert.Equal(3, ex.EnumerateExceptions(true).Count());
+    }
+
+    [Fact]
+    public async Task BinaryStream_writes_through_to_the_owned_stream_and_disposes_it()
+    {
+        var ms = new MemoryStream();
+        var bs = BinaryStream.CreateAndTakeOwnership(ms);
+        bs.Binary.Write(7);
+        bs.Binary.Flush();
+        await bs.WriteAsync(new byte[] { 1, 2 });
+        Assert.Equal(6, bs.Length);
+        bs.Dispose();
+        Assert.False(ms.CanWrite);
+    }
+}
