@@ -124,13 +124,16 @@ internal class FloatNumber
             fraction1 = GetFraction(string.Format(CultureInfo.InvariantCulture, $"{{0:f{fraction1.Length - 1}}}", round));
         }
 
-        // With an exponent the result is kept only if rounding did not lengthen the integer part;
-        // otherwise the digits stay untrimmed.
-        if (integer1.Length - this.integer.Length == 0 || !this.exponent.HasValue)
+        // With an exponent the integer is one digit, so a carry that lengthens it moves into the
+        // exponent: 9.96e-07 with 2 digits gives 1e-06.
+        if (this.exponent.HasValue && integer1.Length > this.integer.Length)
         {
-            this.fraction = fraction1;
-            this.integer = integer1;
+            integer1 = integer1[..^1];
+            this.exponent++;
         }
+
+        this.fraction = fraction1;
+        this.integer = integer1;
     }
 
     public string ToString(CultureInfo culture)
