@@ -78,6 +78,11 @@ namespace Selmetra.PQSetup
                             // other result stops startup.
                             if (Validate.IpAddress(hostName) == null)
                             {
+                                // An IPv6 address goes into the URL in brackets, as for
+                                // discovered instruments.
+                                if (!hostName.StartsWith('[') && System.Net.IPAddress.TryParse(hostName, out System.Net.IPAddress address) &&
+                                    address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6)
+                                    hostName = "[" + hostName + "]";
                                 continue;
                             }
                             else

@@ -6,7 +6,7 @@ using System.IO;
 using System.Net;
 using System.Net.Security;
 using System.Runtime.CompilerServices;
-using static Selmetra.PQSetup.AppGlobalSettings;
+using static Selmetra.PQSetup.Helpers.AppGlobalSettings;
 
 namespace Selmetra.PQSetup.Helpers
 {
@@ -432,14 +432,14 @@ namespace Selmetra.PQSetup.Helpers
                 return true;
             }
 
-            if (AppRegistryEntries.LogSwitch != 4 && isCertLogEnabled)
+            if (AppGlobalSettings.AppRegistryEntries.LogSwitch != 4 && isCertLogEnabled)
             {
                 Messages.Log(ENUM_Log.warning, DateTime.Now.ToString(@"o", CultureInfo.CurrentUICulture) + "\t" + Path.GetFileName(fileName) + "\t" + memberName +
                     "\t" + lineNumber + "\t" + nameof(Validate) + "\t" + nameof(ServerCertificate) + "\t" + "WRN" + "\t"
                     + (DateTime.Now.Ticks.ToString()).Substring(7) + "\t" + "SSL_Errors: " + sslPolicyErrors.ToString() + "\t");
             }
 
-            if (AppRegistryEntries.AllowCertificateException && sslPolicyErrors == SslPolicyErrors.RemoteCertificateNameMismatch && sslPolicyErrors != SslPolicyErrors.RemoteCertificateChainErrors)
+            if (AppGlobalSettings.AppRegistryEntries.AllowCertificateException && sslPolicyErrors == SslPolicyErrors.RemoteCertificateNameMismatch && sslPolicyErrors != SslPolicyErrors.RemoteCertificateChainErrors)
             {
                 try
                 {

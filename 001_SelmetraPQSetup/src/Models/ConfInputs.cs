@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Selmetra.PQPoint.HTTPService.RestURIs;
 
 namespace Selmetra.PQSetup.Models
 {

@@ -187,9 +187,9 @@ namespace Selmetra.PQSetup.Models
         }
         private string Volt()
         {
-            // The voltage picture is only shown when the study is VI; every other study type gets
-            // the placeholder even if a voltage picture exists.
-            if (_StudyConf == ENUM_StudyConf.VI)
+            // The voltage picture is only shown for the energy study (voltage and current); the
+            // load study gets the placeholder.
+            if (_StudyConf == ENUM_StudyConf.energy)
                 if (_ConfigurationDiagramms[(int)_TopologyConf, (int)_PhaseColorCode, indexVolt] == "")
                     return defaultImage;
                 else

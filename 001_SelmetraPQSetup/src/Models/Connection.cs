@@ -232,6 +232,7 @@ namespace Selmetra.PQSetup.Models
                 output.ReasonPhase = response.ReasonPhrase;
                 output.Success = response.IsSuccessStatusCode;
 
+                updateHttpErrorCode(ref output);
             }
             catch (Exception ex)
             {
@@ -1056,9 +1057,8 @@ namespace Selmetra.PQSetup.Models
                     // extract only file name from Content-Disposition
                     string dataTarGzFile = null;
 
-                    // Throws NullReferenceException when a 200 response has no Content-Disposition
-                    // header.
-                    var contentDisposition = response.Content.Headers.ContentDisposition.ToString();
+                    // Without a Content-Disposition header the generated name below is used.
+                    var contentDisposition = response.Content.Headers.ContentDisposition?.ToString() ?? "";
                     if (contentDisposition.Contains("="))
                     {
                         dataTarGzFile =

@@ -24,9 +24,9 @@ namespace Selmetra.PQSetup.Models
         protected override async Task SerializeToStreamAsync(Stream stream, TransportContext context)
         {
             const int bufferSize = 4096;
-            // Floor division: a 10000-byte stream gives 2 segments while 3 writes happen, so the
-            // count may exceed the total. Under 4096 bytes it's 0.
-            int segments = Convert.ToInt32(content.Length / bufferSize);
+            // Rounded up, so a 10000-byte stream gives 3 segments for its 3 writes and a file
+            // under 4096 bytes gives 1.
+            int segments = Convert.ToInt32((content.Length + bufferSize - 1) / bufferSize);
             var buffer = new byte[bufferSize];
 
             int segment = 0;

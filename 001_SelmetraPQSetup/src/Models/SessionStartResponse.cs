@@ -1,4 +1,3 @@
-using Selmetra.PQSetup.Shared;
 
 namespace Selmetra.PQSetup.Models
 {

@@ -1,4 +1,3 @@
-using Selmetra.PQSetup.Shared;
 using System.Collections.Generic;
 
 namespace Selmetra.PQSetup.Models

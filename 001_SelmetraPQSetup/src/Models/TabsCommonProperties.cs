@@ -700,7 +700,7 @@ namespace Selmetra.PQSetup.Models
                 if (_memoryUsed != value)
                 {
                 _memoryUsed = value;
-                ToolTip_MemoryUsed = LocalizationProvider.GetString("View3_14") + ": " + _memoryUsed + "%";
+                ToolTip_MemoryUsed = LocalizationProvider.GetString("VIEW3_14") + ": " + _memoryUsed + "%";
                 RaisePropertyChanged("UsedMemory");
                 }
             }
@@ -931,6 +931,28 @@ namespace Selmetra.PQSetup.Models
                 }
             }
         }
+
+        #region Change signals
+        // Names raised by notifyPropertyChanged and matched by the tabs through nameof. Each gives
+        // the value whose change it announces.
+
+        public string TopologyChanged => SelectedTopologyKey;
+        public ENUM_SessionActivity SessionActivityChanged => SessionActivity;
+        public bool MsvFreqConfigChanged => IsMsvFreqConfigured;
+        public bool MsvEventConfigChanged => IsMsvEventEnabled;
+        public bool Msv3SecStateChanged => IsMsv3SecEnabled;
+        public float NominalVoltage => ActualNominalVoltage;
+
+        // The event limits in volts are computed by the tabs from the nominal voltage, which
+        // these signals carry.
+        public string DipLimitVoltageStr => ActualNominalVoltage.ToString(System.Globalization.CultureInfo.CurrentCulture);
+        public string SwellLimitVoltageStr => ActualNominalVoltage.ToString(System.Globalization.CultureInfo.CurrentCulture);
+        public string InterruptionLimitVoltageStr => ActualNominalVoltage.ToString(System.Globalization.CultureInfo.CurrentCulture);
+        public string RvcLimitVoltageStr => ActualNominalVoltage.ToString(System.Globalization.CultureInfo.CurrentCulture);
+        public string WaveformDevLimitVoltageStr => ActualNominalVoltage.ToString(System.Globalization.CultureInfo.CurrentCulture);
+        public string MainsSignallingLimitVoltageStr => ActualNominalVoltage.ToString(System.Globalization.CultureInfo.CurrentCulture);
+
+        #endregion
 
         /// <summary>
         /// Function generates event change property PropertyChanged to Main window to process it locally

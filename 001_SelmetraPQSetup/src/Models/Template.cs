@@ -1,5 +1,4 @@
 using Selmetra.PQSetup.Models;
-using Selmetra.PQSetup.Shared;
 
 namespace Selmetra.PQSetup.Models
 {

@@ -9,6 +9,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Input;
 using System.Security;
 using System.Text.Json;
+using RestApi = Selmetra.PQSetup.Models.RestApi;
 
 namespace Selmetra.PQSetup.ViewModels
 {

@@ -7,6 +7,7 @@ using System.Security;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Windows.Input;
+using RestApi = Selmetra.PQSetup.Models.RestApi;
 
 namespace Selmetra.PQSetup.ViewModels;
 

@@ -129,7 +129,7 @@ namespace Selmetra.PQSetup.ViewModels
             {
                 var changePassword = new SetupCredentials();
                 changePassword.credentials = createCredential();
-                string jsonchangePassword = JsonSerializer.Serialize(changePassword, null);
+                string jsonchangePassword = JsonSerializer.Serialize(changePassword);
 
                 bool repeat = true;
                 // The request is repeated for as long as the user picks retry in the error message

@@ -104,7 +104,7 @@ namespace Selmetra.PQSetup.ViewModels
                 var setupWifiPassword = new SetupWifiPassword();
                 // Relies on OK being enabled only after the passphrase has passed validation.
                 setupWifiPassword.passphrase = new NetworkCredential(string.Empty, _newPassword).Password;            
-                string jsonSetupWifiPassword = JsonSerializer.Serialize(setupWifiPassword, null);
+                string jsonSetupWifiPassword = JsonSerializer.Serialize(setupWifiPassword);
 
                 bool repeat = true;
                 // The request is repeated for as long as the user picks retry; on success the JSON

@@ -235,7 +235,7 @@ namespace Selmetra.PQSetup.ViewModels
                 bool isChecked = false;
 
                 //check if the license is already installed, then disable it
-                if (_alreadyInstalledLicenses != null && Array.Contains(_alreadyInstalledLicenses, tmpLicenselist.license_list[i]))
+                if (_alreadyInstalledLicenses != null && _alreadyInstalledLicenses.Contains(tmpLicenselist.license_list[i]))
                     isEnabled = false;
 
                 // A missing localization key yields an empty string, so the raw license name is

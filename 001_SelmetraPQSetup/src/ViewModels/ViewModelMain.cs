@@ -452,9 +452,8 @@ namespace Selmetra.PQSetup.ViewModels
                         AppGlobalSettings.AppRegistryEntries.UseSecureConnection = true;
                     }
 
-                    // This key uses break, not return, so toggling the secure connection also
-                    // falls through and sets the language to en-US.
-                    break;
+                    // The setting applies from the next start; the language stays unchanged.
+                    return;
                 default: cultureInfoStr = "en-US"; break;
             }
 

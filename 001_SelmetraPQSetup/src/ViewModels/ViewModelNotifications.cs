@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Selmetra.PQSetup.Commands;
 using Selmetra.PQSetup.Helpers;
 using Selmetra.PQSetup.Models;
+using RestApi = Selmetra.PQSetup.Models.RestApi;
 
 namespace Selmetra.PQSetup.ViewModels
 {

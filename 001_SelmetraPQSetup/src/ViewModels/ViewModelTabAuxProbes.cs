@@ -13,7 +13,6 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using Selmetra.PQSetup.Commands;
 using Selmetra.PQSetup.Models;
-using Selmetra.PQSetup.UserControls;
 using WPFLocalizeExtension.Engine;
 
 namespace Selmetra.PQSetup.ViewModels

@@ -14,6 +14,7 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
+using RestApi = Selmetra.PQSetup.Models.RestApi;
 
 namespace Selmetra.PQSetup.ViewModels
 {
@@ -47,6 +48,67 @@ namespace Selmetra.PQSetup.ViewModels
         public RelayCommand InvertAmpsChanged_Command { get; set; }
         public RelayCommand CurrentFlowChanged_Command { get; set; }
         public RelayCommand AutoCorrect_Command { get; set; }
+
+        public ViewModelTabConnectionVerification(TabsCommonProperties properties, Connection connection)
+        {
+            _cultureInfo = CultureInfo.CurrentCulture;
+            _connection = connection;
+            CommonProperties = properties;
+            CommonProperties.PropertyChanged += commonProperties_PropertyChanged;
+
+            // The expander states are restored from the stored bit field.
+            _isExpanderExpanded = (EnumVerificationExpander)AppGlobalSettings.AppRegistryEntries.ExpanderVerificationTab;
+
+            // One sample per second; the live chart shows the last 600 of them.
+            _liveChartData = new LiveChartData(600);
+            Property_ConnectionVerification = new ConnectionVerification(this, _cultureInfo);
+
+            _defaultMappingLabel = GlobalConst.defaultMappingLabel;
+            _labelPhaseMappingVolt = (string[])_defaultMappingLabel.Clone();
+            _labelPhaseMappingCurr = (string[])_defaultMappingLabel.Clone();
+
+            _bitmapImageOverOrUnderVoltage = new BitmapImage[] { _bitmapImageOverVoltage, _bitmapImageOverVoltage, _bitmapImageOverVoltage };
+            _visibilityOverUnderVoltageImg = new Visibility[] { Visibility.Hidden, Visibility.Hidden, Visibility.Hidden };
+
+            _ampsAnglePhase = new double[3];
+            _voltageAnglePhase = new double[3];
+            _ampsVectorPhase = new PointCollection[] { new PointCollection(), new PointCollection(), new PointCollection() };
+            _voltsVectorPhase = new PointCollection[] { new PointCollection(), new PointCollection(), new PointCollection() };
+            _voltsVectorPhaseTriangle = new PointCollection[] { new PointCollection(), new PointCollection(), new PointCollection() };
+            _zeroAmplitude = new PointCollection();
+
+            // Phase-to-phase (delta) voltage phasors are drawn dashed, phase-to-neutral ones solid.
+            _dashedPhasor = new DoubleCollection(new double[] { 4, 2 });
+            _solidPhasor = new DoubleCollection();
+            _voltagePhasorDashArray = _solidPhasor;
+
+            GroupSeries_Collection = new ObservableCollection<ComboBoxItemSeries>
+            {
+                new ComboBoxItemSeries(LocalizationProvider.GetString("VIEW_Voltage"), ENUM_GroupSeries.voltages, GlobalConst.baseUnits[(int)ENUM_ElectricParams.voltage]),
+                new ComboBoxItemSeries(LocalizationProvider.GetString("VIEW_Current"), ENUM_GroupSeries.amps, GlobalConst.baseUnits[(int)ENUM_ElectricParams.current]),
+                new ComboBoxItemSeries(LocalizationProvider.GetString("VIEW_ElectricalPower"), ENUM_GroupSeries.powers, GlobalConst.baseUnits[(int)ENUM_ElectricParams.activePower])
+            };
+            _selectedGroupSeries = GroupSeries_Collection[0];
+
+            ScalingVoltage = CommonProperties.ActualNominalVoltage.ToString("F0", _cultureInfo);
+
+            PhaseMappingVolt_Command = new RelayCommand(PhaseMappingVoltCommand);
+            PhaseMappingCurr_Command = new RelayCommand(PhaseMappingCurrCommand);
+            InvertAmpsChanged_Command = new RelayCommand(InvertAmpsChangedCommand);
+            CurrentFlowChanged_Command = new RelayCommand(CurrentFlowChangedCommand);
+            AutoCorrect_Command = new RelayCommand(AutoCorrectCommand);
+
+            IsEnabled_TabConnectionVerification = true;
+            Visibility_TabConnectionVerification = Visibility.Visible;
+            // The phasor zone shows once a reading holds a phasor chart.
+            _isVisibleLiveMeter = true;
+            _isVisibleCorrection = true;
+            _isVisibleLiveChart = true;
+
+            // Polling runs while the tab is selected (IsSelectedTab).
+            _updateTimer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(1) };
+            _updateTimer.Tick += updateDataReadings;
+        }
 
         public ConnectionVerification Property_ConnectionVerification
         {
@@ -592,19 +654,19 @@ namespace Selmetra.PQSetup.ViewModels
 
         public void UpdatePhaseLabelsVolt()
         {
-            // A null mapping maps to -1, which is not a valid array index and throws. These labels
-            // assume that every mapped entry has a value within _defaultMappingLabel.
-            Property_LabelPhaseMappingVolt[0] = _defaultMappingLabel[(Property_ConnectionVerification.PhaseMappingVolt[0].HasValue ? Property_ConnectionVerification.PhaseMappingVolt[0] : -1).Value];
-            Property_LabelPhaseMappingVolt[1] = _defaultMappingLabel[(Property_ConnectionVerification.PhaseMappingVolt[1].HasValue ? Property_ConnectionVerification.PhaseMappingVolt[1] : -1).Value];
-            Property_LabelPhaseMappingVolt[2] = _defaultMappingLabel[(Property_ConnectionVerification.PhaseMappingVolt[2].HasValue ? Property_ConnectionVerification.PhaseMappingVolt[2] : -1).Value];
+            // A channel without a mapping gets no label. These labels assume that every mapped
+            // entry has a value within _defaultMappingLabel.
+            Property_LabelPhaseMappingVolt[0] = (Property_ConnectionVerification.PhaseMappingVolt[0].HasValue ? _defaultMappingLabel[Property_ConnectionVerification.PhaseMappingVolt[0].Value] : string.Empty);
+            Property_LabelPhaseMappingVolt[1] = (Property_ConnectionVerification.PhaseMappingVolt[1].HasValue ? _defaultMappingLabel[Property_ConnectionVerification.PhaseMappingVolt[1].Value] : string.Empty);
+            Property_LabelPhaseMappingVolt[2] = (Property_ConnectionVerification.PhaseMappingVolt[2].HasValue ? _defaultMappingLabel[Property_ConnectionVerification.PhaseMappingVolt[2].Value] : string.Empty);
             RaisePropertyChanged("Property_LabelPhaseMappingVolt");
         }
         public void UpdatePhaseLabelsCurr()
         {
 
-            Property_LabelPhaseMappingCurr[0] = _defaultMappingLabel[(Property_ConnectionVerification.PhaseMappingCurr[0].HasValue ? Property_ConnectionVerification.PhaseMappingCurr[0] : -1).Value];
-            Property_LabelPhaseMappingCurr[1] = _defaultMappingLabel[(Property_ConnectionVerification.PhaseMappingCurr[1].HasValue ? Property_ConnectionVerification.PhaseMappingCurr[1] : -1).Value];
-            Property_LabelPhaseMappingCurr[2] = _defaultMappingLabel[(Property_ConnectionVerification.PhaseMappingCurr[2].HasValue ? Property_ConnectionVerification.PhaseMappingCurr[2] : -1).Value];
+            Property_LabelPhaseMappingCurr[0] = (Property_ConnectionVerification.PhaseMappingCurr[0].HasValue ? _defaultMappingLabel[Property_ConnectionVerification.PhaseMappingCurr[0].Value] : string.Empty);
+            Property_LabelPhaseMappingCurr[1] = (Property_ConnectionVerification.PhaseMappingCurr[1].HasValue ? _defaultMappingLabel[Property_ConnectionVerification.PhaseMappingCurr[1].Value] : string.Empty);
+            Property_LabelPhaseMappingCurr[2] = (Property_ConnectionVerification.PhaseMappingCurr[2].HasValue ? _defaultMappingLabel[Property_ConnectionVerification.PhaseMappingCurr[2].Value] : string.Empty);
             RaisePropertyChanged("Property_LabelPhaseMappingCurr");
         }
 
@@ -624,7 +686,7 @@ namespace Selmetra.PQSetup.ViewModels
             try
             {
                 ConnectionCommandResult result = await _connection.SendCommand("config/inputs?energy_flow=" + energyFlow,
-                                                                               ENUM_HttpMethod.GET, null, ENUM_ContentType.JSON, linkToConnectionView: false);
+                                                                               ENUM_HttpMethod.GET, null, ENUM_ContentType.JSON);
                 if (result.Success)
                 {
                     _readInputs = JsonSerializer.Deserialize<ConfInputs>(result.ReturnedContent, RestApi.JsonDeserializeOptions.Options);
@@ -683,7 +745,7 @@ namespace Selmetra.PQSetup.ViewModels
                 while (trySendCmd)
                 {
                     ConnectionCommandResult result = await _connection.SendCommand("config/inputs/amp_polarity",
-                                                                                   ENUM_HttpMethod.PUT, jsonBody, ENUM_ContentType.JSON, linkToConnectionView: false);
+                                                                                   ENUM_HttpMethod.PUT, jsonBody, ENUM_ContentType.JSON);
                     if (result.Success)
                         trySendCmd = false;
                     else
@@ -750,7 +812,7 @@ namespace Selmetra.PQSetup.ViewModels
                 while (trySendCmd)
                 {
                     ConnectionCommandResult result = await _connection.SendCommand("config/inputs/mapping",
-                                                                                   ENUM_HttpMethod.PUT, jsonBody, ENUM_ContentType.JSON, linkToConnectionView: false);
+                                                                                   ENUM_HttpMethod.PUT, jsonBody, ENUM_ContentType.JSON);
                     if (result.Success)
                         trySendCmd = false;
                     else
@@ -792,10 +854,9 @@ namespace Selmetra.PQSetup.ViewModels
                 {
 
                     // Polarity is applied first and the mapping only after it succeeds. A retry
-                    // resends both, because jsonBody is overwritten with the mapping body. The
-                    // retry therefore sends the mapping body to the polarity endpoint.
+                    // resends both.
                     ConnectionCommandResult result = await _connection.SendCommand("config/inputs/amp_polarity",
-                                                                                   ENUM_HttpMethod.PUT, jsonBody, ENUM_ContentType.JSON, linkToConnectionView: false);
+                                                                                   ENUM_HttpMethod.PUT, jsonBody, ENUM_ContentType.JSON);
                     if (result.Success)
                     {
                         ConfMapping phaseMapping = new ConfMapping
@@ -810,9 +871,9 @@ namespace Selmetra.PQSetup.ViewModels
                         }
                         phaseMapping.mapping.amp_phase_map = new List<int?>();
                         phaseMapping.mapping.amp_phase_map = _readInputs.correction.amp_phase_map_suggestion;
-                        jsonBody = JsonSerializer.Serialize(phaseMapping);
+                        string jsonMappingBody = JsonSerializer.Serialize(phaseMapping);
                         ConnectionCommandResult resultChangeMapping = await _connection.SendCommand("config/inputs/mapping",
-                                                                                                    ENUM_HttpMethod.PUT, jsonBody, ENUM_ContentType.JSON, linkToConnectionView: false);
+                                                                                                    ENUM_HttpMethod.PUT, jsonMappingBody, ENUM_ContentType.JSON);
                         if (resultChangeMapping.Success)
                             trySendCmd = false;
                         else

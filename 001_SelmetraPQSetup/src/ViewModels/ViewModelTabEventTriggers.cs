@@ -9,6 +9,7 @@ using Selmetra.PQSetup.Helpers;
 using Selmetra.PQSetup.Localization;
 using Selmetra.PQSetup.Models;
 using System.Text.Json;
+using RestApi = Selmetra.PQSetup.Models.RestApi;
 
 namespace Selmetra.PQSetup.ViewModels
 {

@@ -22,6 +22,7 @@ using Microsoft.Win32;
 
 using Controls = System.Windows.Controls;
 using WinForms = System.Windows.Forms;
+using RestApi = Selmetra.PQSetup.Models.RestApi;
 
 
 namespace Selmetra.PQSetup.ViewModels
@@ -138,7 +139,7 @@ namespace Selmetra.PQSetup.ViewModels
 
 
 			// Both the hyphen and the underscore spelling of the license name are accepted.
-			if (_deviceInfo.License_List.Contains("WiFi-Infrastructure") || _deviceInfo.License_List.Contains("WiFi_Infrastructure"))
+			if (_deviceInfo.License_List != null && (_deviceInfo.License_List.Contains("WiFi-Infrastructure") || _deviceInfo.License_List.Contains("WiFi_Infrastructure")))
 				_hasWifiClientLicense = true;
 			else
 				_hasWifiClientLicense = false;
@@ -1432,7 +1433,6 @@ namespace Selmetra.PQSetup.ViewModels
 		{
 			// Converts a segment count to a whole percent, multiplying before dividing so integer
 			// division does not lose precision. For example, segment 3 of 12 gives 300 / 12 = 25.
-			// A segment count of zero would throw DivideByZeroException.
 			_bgWorker.ReportProgress((actualSegment) * 100 / countOfSegments);
 		}
 

@@ -13,6 +13,9 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Threading;
+using RestApi = Selmetra.PQSetup.Models.RestApi;
+using SessionConfig = Selmetra.PQSetup.Models.SessionConfig;
+using SessionStart = Selmetra.PQSetup.Models.SessionStart;
 
 namespace Selmetra.PQSetup.ViewModels
 {

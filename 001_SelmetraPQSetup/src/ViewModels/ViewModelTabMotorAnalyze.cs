@@ -14,6 +14,7 @@ using System.Text.Json;
 using System.Threading.Tasks;
 
 using static Selmetra.PQSetup.Helpers.Messages;
+using RestApi = Selmetra.PQSetup.Models.RestApi;
 
 namespace Selmetra.PQSetup.ViewModels
 {

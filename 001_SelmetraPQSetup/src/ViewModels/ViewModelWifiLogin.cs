@@ -8,6 +8,7 @@ using System.Security;
 using System.Text.Json;
 using System.Windows;
 using System.Windows.Input;
+using RestApi = Selmetra.PQSetup.Models.RestApi;
 
 namespace Selmetra.PQSetup.ViewModels;
 
@@ -200,8 +201,8 @@ internal class ViewModelWifiLogin : ExtendedINotifyPropertyChanged
                     // display an error message
                     loopSendCmd = Messages.Show(JsonSerializer.Deserialize<ErrorMessage>(result.ReturnedContent, RestApi.JsonDeserializeOptions.Options),
                         "WCAP_SendWifiConfiguration",
-                        canRetry: true,
-                        rawErrorExtended: result.FormatedJsonReturnedContent
+                        isRetryBtnSet: true,
+                        jsonDetails: result.FormatedJsonReturnedContent
                         );
                 }
             } // while ...

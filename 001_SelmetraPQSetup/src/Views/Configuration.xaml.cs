@@ -1,5 +1,7 @@
 using Selmetra.PQSetup.Helpers;
+using Selmetra.PQSetup.ViewModels;
 using System;
+using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
@@ -36,6 +38,14 @@ namespace Selmetra.PQSetup.Views
                 var index = Tabs.Items.IndexOf(tabItem);
                 Tabs.Items.RemoveAt(index);
             }
+        }
+
+        /// <summary>
+        /// However the window closes, the view model stops the tab timers and the indicator poll.
+        /// </summary>
+        private void Window_Closing(object sender, CancelEventArgs e)
+        {
+            (DataContext as ViewModelConfiguration)?.CloseWindow_Command?.Execute(null);
         }
 
         private void OnWindowLoaded(object sender, RoutedEventArgs e)

@@ -1,9 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Interop;
-using Selmetra.PQSetup.Views.InstrumentViews.InstrumentSetup.Common.ViewModels;
 using System.Runtime.InteropServices;
-using Selmetra.PQSetup.Client.BusinessModels;
 
 namespace Selmetra.PQSetup.Views.InstrumentViews
 {

@@ -1,11 +1,7 @@
 using System.Windows;
 using System.Windows.Interop;
-using Selmetra.PQSetup.Views.InstrumentViews.InstrumentSetup.Common.ViewModels;
 using System.Runtime.InteropServices;
 using System;
-using Selmetra.PQSetup.Client.BusinessModels;
-using Selmetra.PQSetup.Client.BusinessLogic.MeasDta;
-using TDM;
 
 namespace Selmetra.PQSetup.Views.InstrumentViews
 {
