@@ -69,6 +69,10 @@ public class OutputMessageComposer : StreamConsumer
         }
     }
 
+    /// <summary>
+    /// A composer that has sent nothing yet sends its prefix alone on flush, so a message without
+    /// payload (EOF) goes out by writing nothing and flushing.
+    /// </summary>
     public override async Task FlushAsync(CancellationToken token)
     {
         if (messagePos > InputPipeMessageHeader.Size + header.Length || !sent)
@@ -77,10 +81,6 @@ public class OutputMessageComposer : StreamConsumer
         }
     }
 
-    /// <summary>
-    /// A composer that has sent nothing yet sends its prefix alone on flush, so a message without
-    /// payload (EOF) goes out by writing nothing and flushing.
-    /// </summary>
     private async Task SendAsync(CancellationToken token)
     {
         int dataLength = messagePos - InputPipeMessageHeader.Size - header.Length;

@@ -8,8 +8,7 @@ namespace Selmetra.Fentetra.PqTranslator
   public static class ParquetCompressionMethodExtension
   {
     /// <summary>
-    /// Returns false for codecs that Parquet.Net cannot write, here Brotli and Zstd, so the caller
-    /// can try the next method. Unknown throws.
+    /// Every defined method maps to a Parquet.Net codec. Only Unknown throws.
     /// </summary>
     public static bool TryGetParquetNetCompressionMethod(this ParquetCompressionMethod method, out Parquet.CompressionMethod netMethod)
     {
@@ -25,11 +24,11 @@ namespace Selmetra.Fentetra.PqTranslator
           netMethod = Parquet.CompressionMethod.Gzip; 
           return true;
         case ParquetCompressionMethod.Brotli: 
-          netMethod = Parquet.CompressionMethod.None; 
-          return false;
+          netMethod = Parquet.CompressionMethod.Brotli; 
+          return true;
         case ParquetCompressionMethod.Zstd: 
-          netMethod = Parquet.CompressionMethod.None; 
-          return false;
+          netMethod = Parquet.CompressionMethod.Zstd; 
+          return true;
         default:
           throw new ArgumentOutOfRangeException(nameof(method), method, null);
       }
@@ -173,7 +172,7 @@ namespace Selmetra.Fentetra.PqTranslator
             catch (BadImageFormatException e)
             {
               bitDepthErrorDetected = true;
-              log.Warning($"{type} can be used only in 64-bit environment", e);
+              log.Warning(e, $"{t} can be used only in 64-bit environment");
             }
             
             break;

@@ -7,7 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream;
 using Parquet;
-using Parquet.Data;
+using Parquet.Schema;
 
 namespace Selmetra.Fentetra.PqTranslator
 {
@@ -21,6 +21,12 @@ namespace Selmetra.Fentetra.PqTranslator
 
     private ParquetWriter writer;
 
+    /// <summary>
+    /// The fields the writer's schema was built from. Each columnizer instance has DataFields of its
+    /// own, and Parquet.Net writes only through fields attached to the writer's schema.
+    /// </summary>
+    private IList<ParquetField> schemaFields;
+
 
     public ParquetizerNet(CancellationToken cancellationToken, CompressionMethod compression) : base(cancellationToken)
     {
@@ -31,13 +37,14 @@ namespace Selmetra.Fentetra.PqTranslator
     /// <summary>
     /// Each call appends one row group to the writer.
     /// </summary>
-    protected override Task<TimeSpan> Parquetize(IColumnizer columnizer, IList<ParquetField> dataFields, Stream consumer, CancellationToken cancellationToken)
+    protected override async Task<TimeSpan> Parquetize(IColumnizer columnizer, IList<ParquetField> dataFields, Stream consumer, CancellationToken cancellationToken)
     {
       var swContent = new Stopwatch();
 
       // create lazily because we need columns
       if (writer == null) 
-        CreateWriter(columnizer, consumer);
+        await CreateWriterAsync(columnizer, consumer);
+      dataFields = schemaFields;
       
       // write single row group
       using (ParquetRowGroupWriter rowGroup = writer.CreateRowGroup())
@@ -45,40 +52,39 @@ namespace Selmetra.Fentetra.PqTranslator
         // write all columns in rowGroup  
         foreach (var dataField in dataFields)
         {
-          var data = Trim(dataField.OhcoField, (Array)dataField.OhcoField.GetValue(columnizer), columnizer.RowCount);
+          var data = Trim(dataField.OhcoField, dataField.GetData(columnizer), columnizer.RowCount);
           swContent.Start();
-          dataField.WriteColumn(rowGroup, data);
+          await dataField.WriteColumn(rowGroup, data);
           swContent.Stop();
           if (cancellationToken.IsCancellationRequested) throw new OperationCanceledException(); // faster mid-loop cancellation
         }
       }
             
-      return Task.FromResult<TimeSpan>(swContent.Elapsed);
+      return swContent.Elapsed;
     }
 
 
-    public override Task CloseAsync(Stream consumer)
+    public override async Task CloseAsync(Stream consumer)
     {
       // Disposing the writer writes the Parquet footer into the consumer.
-      writer?.Dispose();
+      if (writer != null)
+        await writer.DisposeAsync();
       writer = null;
-
-      return Task.CompletedTask;
     }
 
     
-    private void CreateWriter(IColumnizer columnizer, Stream consumer)
+    private async Task CreateWriterAsync(IColumnizer columnizer, Stream consumer)
     {
-      var schema = new Schema(columnizer.DataFields.Select(n => n.DataField).ToArray());
+      schemaFields = columnizer.DataFields;
+      var schema = new ParquetSchema(schemaFields.Select(n => n.DataField).ToArray());
 
-      writer = new ParquetWriter(schema, consumer)
-      {
-        CompressionMethod = compression
-      };
+      var options = new ParquetOptions { CompressionMethod = compression };
 
-      // The Gzip level is set explicitly to 6. Other codecs keep the library default.
+      // Gzip is set explicitly to the optimal level. Other codecs keep the library default.
       if (compression == CompressionMethod.Gzip)
-        writer.CompressionLevel = 6;
+        options.CompressionLevel = System.IO.Compression.CompressionLevel.Optimal;
+
+      writer = await ParquetWriter.CreateAsync(schema, consumer, options);
     }
   }                                          
 }

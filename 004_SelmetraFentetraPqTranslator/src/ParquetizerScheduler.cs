@@ -43,12 +43,16 @@ public class ParquetizerScheduler : IAsyncDisposable
 
     /// <summary>
     /// Waits for the chunk in progress, starts next (if any) and returns the finished columnizer
-    /// (null when none was in progress), which the caller may then reuse.
+    /// (null when none was in progress), which the caller may then reuse. A failed chunk throws
+    /// here once and next is not started.
     /// </summary>
     public async Task<IColumnizer> ScheduleAsync(IColumnizer next)
     {
-        await runningTask;
+        var previous = runningTask;
         var finished = running;
+        runningTask = Task.CompletedTask;
+        running = null;
+        await previous;
         running = next;
         runningTask = next == null ? Task.CompletedTask : Task.Run(() => ParquetizeAsync(next), cancellationToken);
         return finished;
@@ -81,14 +85,15 @@ public class ParquetizerScheduler : IAsyncDisposable
         {
             runningTask = Task.CompletedTask;
             running = null;
-            foreach (var (tableId, table) in tables)
+            var open = new List<KeyValuePair<int, (Parquetizer parquetizer, OutputParquetMessageComposer composer)>>(tables);
+            tables.Clear();
+            foreach (var (tableId, table) in open)
             {
                 log.Debug($"closing parquet stream of table {tableId}");
                 await table.parquetizer.CloseAsync(table.composer);
                 await table.composer.FlushAsync(cancellationToken);
                 table.composer.Dispose();
             }
-            tables.Clear();
         }
     }
 }

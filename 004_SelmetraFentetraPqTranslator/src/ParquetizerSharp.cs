@@ -63,7 +63,7 @@ namespace Selmetra.Fentetra.PqTranslator
         foreach (var dataField in dataFields)
         {
           // Each column array is trimmed to RowCount before writing.
-          var data = Trim(dataField.OhcoField, (Array)dataField.OhcoField.GetValue(columnizer), columnizer.RowCount);
+          var data = Trim(dataField.OhcoField, dataField.GetData(columnizer), columnizer.RowCount);
           swContent.Start();
           dataField.WriteColumn(rowGroup, data);
           swContent.Stop();

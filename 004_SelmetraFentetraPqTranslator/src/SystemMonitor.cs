@@ -91,8 +91,8 @@ namespace Selmetra.Fentetra.PqTranslator
 
       try
       {
-        // The memory counter reports megabytes. It is converted to bytes before it is formatted.
-        var freeMemory = freeMemoryCounter == null ? "-" : BinaryNumber.FromPrefixedValue(freeMemoryCounter.NextValue(), "B", BinaryPrefix.Id.Mega).Beautify().ToString();
+        // The memory counter reports MiB (2^20 bytes). It is converted to bytes before it is formatted.
+        var freeMemory = freeMemoryCounter == null ? "-" : BinaryNumber.FromValue(freeMemoryCounter.NextValue() * 1024.0 * 1024.0, "B").Beautify().ToString();
         report.Add("mem-free: " + freeMemory);
       }
       catch (Exception e)

@@ -114,7 +114,7 @@ class TranslateModule
                 {
                     switch (head.TableId.Kind())
                     {
-                        case OhcoTableKind.Data:
+                        case OhcoTableKind.Big:
                             dataTimes.Add(head.Timestamp.AsDateTime);
                             // The id is used as an index into tableCounter, which has 255 slots,
                             // so a big table id of 255 or more throws IndexOutOfRangeException and
@@ -123,8 +123,9 @@ class TranslateModule
                             tableCounter[tableId]++;
                             await columnizer!.AddRowAsync(head, table);
                             break;
-                        case OhcoTableKind.Meta:
-                        case OhcoTableKind.Other:
+                        case OhcoTableKind.Small:
+                        case OhcoTableKind.Final:
+                        case OhcoTableKind.Trailer:
                             await metaFileWriter!.AddAsync(head, block);
                             break;
                         default:

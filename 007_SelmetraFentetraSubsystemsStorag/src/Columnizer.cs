@@ -4,7 +4,9 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using Parquet.Schema;
 using Selmetra.Fentetra.Lib.Ohco.Types;
+using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Groups;
 
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream;
 
@@ -20,6 +22,7 @@ public abstract class Columnizer<T> : IColumnizer
 
 	public int RowCount { get; protected set; }
 	public IList<ColumnizerField> Fields => fields;
+	public IList<ParquetField> DataFields => dataFields ??= CreateDataFields();
 
 	public int GuessAllocatedMemory()
 	{
@@ -30,13 +33,20 @@ public abstract class Columnizer<T> : IColumnizer
 
 	/// <summary>
 	/// Rough bytes per row from the public field element types; jagged arrays count as 10 elements,
-	/// DateTime as 8 bytes.
+	/// DateTime as 8 bytes, a column group as the sum of its member columns.
 	/// </summary>
 	public int GuessRowSize()
 	{
 		var size = 0;
 		foreach (var field in GetType().GetFields().ToArray())
 		{
+			if (typeof(ColumnGroup).IsAssignableFrom(field.FieldType))
+			{
+				var group = (ColumnGroup)Activator.CreateInstance(field.FieldType, 0);
+				size += group.GetData().Sum(column => Marshal.SizeOf(column.GetType().GetElementType()));
+				continue;
+			}
+
 			var elementType = field.FieldType.GetElementType();
 			if (elementType == null)
 				continue;
@@ -61,6 +71,7 @@ public abstract class Columnizer<T> : IColumnizer
 	}
 
 	private readonly List<ColumnizerField> fields = new();
+	private List<ParquetField> dataFields;
 
 	protected Columnizer(ParquetRowGroupLimits.Limits limits)
 	{
@@ -74,6 +85,15 @@ public abstract class Columnizer<T> : IColumnizer
 		{
 			fields.Add(new ColumnizerField(this, field, maxRows));
 		}
+	}
+
+	private List<ParquetField> CreateDataFields()
+	{
+		var list = fields.SelectMany(columnizerField => ParquetFieldFactory.Create(columnizerField)).ToList();
+		// Parquet.Net writes only DataFields attached to a schema; attached here, these columns can
+		// go into a writer created from another columnizer of the same table.
+		_ = new ParquetSchema(list.Select(field => (Field)field.DataField).ToArray());
+		return list;
 	}
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]

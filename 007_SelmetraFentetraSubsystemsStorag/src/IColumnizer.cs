@@ -20,6 +20,12 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream
         IList<ColumnizerField> Fields { get; }
 
         /// <summary>
+        /// Data columns to be sent to Parquet, one per column (column groups flattened), in field
+        /// order
+        /// </summary>
+        IList<ParquetField> DataFields { get; }
+
+        /// <summary>
         /// Returns True if current Row Group is full
         /// </summary>
         bool IsFull();

@@ -1,36 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Codecs;
+using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Groups;
 
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream;
 
 public class ParquetFieldFactory
 {
     /// <summary>
-    /// Keyed by the exact field type; uint fields are stored as int columns. Any type missing here
-    /// cannot be stored.
-    /// </summary>
-    private static readonly Dictionary<Type, IParquetCodec> Codecs = new Dictionary<Type, IParquetCodec>
-    {
-        [typeof(DateTime[])] = new DateTimeCodec(),
-
-        [typeof(float[])] = new DefaultCodec<float, float>(),
-        [typeof(long[])] = new DefaultCodec<long, long>(),
-        [typeof(uint[])] = new DefaultCodec<uint, int>(),
-        [typeof(int[])] = new DefaultCodec<int, int>(),
-        [typeof(ushort[])] = new DefaultCodec<ushort, ushort>(),
-        [typeof(short[])] = new DefaultCodec<short, short>(),
-        [typeof(byte[])] = new DefaultCodec<byte, byte>(),
-
-        [typeof(float[][])] = new SingleArrayCodec(),
-        [typeof(uint[][])] = new UInt32ArrayCodec(),
-        [typeof(byte[][])] = new ByteArrayCodec(),
-        [typeof(ushort[][])] = new UInt16ArrayCodec(),
-        [typeof(short[][])] = new Int16ArrayCodec()
-    };
-
-    /// <summary>
-    /// Must list the same types as Codecs, because Create needs a match in both tables.
+    /// Must list the same types as ColumnCodecFactory, because Create needs a match in both tables.
     /// </summary>
     private static readonly Dictionary<Type, IParquetSharpCodec> SharpCodecs = new()
     {
@@ -38,7 +17,7 @@ public class ParquetFieldFactory
 
         [typeof(float[])] = new DefaultSharpCodec<float, float>(),
         [typeof(long[])] = new DefaultSharpCodec<long, long>(),
-        [typeof(uint[])] = new DefaultSharpCodec<uint, int>(),
+        [typeof(uint[])] = new DefaultSharpCodec<uint, uint>(),
         [typeof(int[])] = new DefaultSharpCodec<int, int>(),
         [typeof(ushort[])] = new DefaultSharpCodec<ushort, ushort>(),
         [typeof(short[])] = new DefaultSharpCodec<short, short>(),
@@ -57,10 +36,31 @@ public class ParquetFieldFactory
     /// </summary>
     public static ParquetField Create(System.Reflection.FieldInfo ohcoField)
     {
-        if (Codecs.TryGetValue(ohcoField.FieldType, out IParquetCodec? codec) &&
-            SharpCodecs.TryGetValue(ohcoField.FieldType, out IParquetSharpCodec? sharpCodec))
+        var codec = ColumnCodecFactory.CreateCodec(ohcoField);
+        if (SharpCodecs.TryGetValue(ohcoField.FieldType, out IParquetSharpCodec? sharpCodec))
             return new ParquetField(ohcoField, codec, sharpCodec);
         else
             throw new NotSupportedException($"can't create parquet field for ohco type {ohcoField.FieldType} ({ohcoField.Name})");
+    }
+
+    /// <summary>
+    /// One ParquetField per data column of a columnizer field: the field itself, or each member
+    /// array of a column group, in the order of ColumnizerField.ColumnDefinitions.
+    /// </summary>
+    public static IEnumerable<ParquetField> Create(ColumnizerField field)
+    {
+        if (field.ColumnDefinitions.Length == 1 && field.ColumnDefinitions[0].ArrayField == field.Field)
+        {
+            yield return Create(field.Field);
+            yield break;
+        }
+
+        for (var i = 0; i < field.ColumnDefinitions.Length; i++)
+        {
+            var col = field.ColumnDefinitions[i];
+            var index = i;
+            yield return new ParquetField(col.ArrayField, col.ColumnName, col.Codec, SharpCodecs[col.ArrayField.FieldType],
+                columnizer => ((ColumnGroup)field.Field.GetValue(columnizer)).GetData().ElementAt(index));
+        }
     }
 }

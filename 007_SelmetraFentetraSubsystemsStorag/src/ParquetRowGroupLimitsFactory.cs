@@ -15,8 +15,8 @@ public class ParquetRowGroupLimitsFactory
     public const int RecordingsMaxRowsDefault =
         128;
     public const int RecordingsMaxSizeDefault = 1048576;
-    public readonly ParquetRowGroupLimits Bigs;
-    public readonly ParquetRowGroupLimits Recordings;
+    public readonly ParquetRowGroupLimits.Limits Bigs;
+    public readonly ParquetRowGroupLimits.Limits Recordings;
 
     /// <summary>
     /// Each pair of arguments becomes one limits object; the columnizer factory hands out one of
@@ -25,7 +25,7 @@ public class ParquetRowGroupLimitsFactory
     public ParquetRowGroupLimitsFactory(int bigsMaxRows = BigsMaxRowsDefault, int bigsMaxSize = BigsMaxSizeDefault, int recordingsMaxRows = RecordingsMaxRowsDefault,
         int recordingsMaxSize = RecordingsMaxSizeDefault)
     {
-        Bigs = new ParquetRowGroupLimits(bigsMaxRows, bigsMaxSize);
-        Recordings = new ParquetRowGroupLimits(recordingsMaxRows, recordingsMaxSize);
+        Bigs = new ParquetRowGroupLimits.Limits { MaxRows = bigsMaxRows, MaxSize = bigsMaxSize };
+        Recordings = new ParquetRowGroupLimits.Limits { MaxRows = recordingsMaxRows, MaxSize = recordingsMaxSize };
     }
 }

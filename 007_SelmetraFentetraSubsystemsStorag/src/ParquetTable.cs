@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Selmetra.Fentetra.Lib.Platform.Utility;
 using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Groups;
 using Parquet;
 using Parquet.Data;
@@ -89,7 +88,7 @@ public partial class ParquetTableReader<TColumnizer, TTable>
 	/// </summary>
 	public void Dispose()
 	{
-		__reader?.Dispose();
+		__reader?.DisposeAsync().AsTask().GetAwaiter().GetResult();
 		if (filePath != null)
 		{
 			stream?.Dispose();

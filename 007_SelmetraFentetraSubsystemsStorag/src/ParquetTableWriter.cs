@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using Selmetra.Fentetra.Lib.Ohco.Types;
-using Selmetra.Fentetra.Lib.Platform.Utility;
 using Serilog;
 using Parquet;
 using Parquet.Data;
@@ -46,7 +45,7 @@ public partial class ParquetTableWriter<TTable> : ParquetTableWriter
 		columnizer = columnizerFactory.Invoke();
 		flushingColumnizer = columnizerFactory.Invoke();
 		// The flushing loop runs for the whole life of the writer and stops via the token.
-		Task.Run(FlushingLoop, cancellationToken);
+		flushingTask = Task.Run(FlushingLoop, cancellationToken);
 	}
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]

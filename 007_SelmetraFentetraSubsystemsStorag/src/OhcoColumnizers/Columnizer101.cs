@@ -7,7 +7,7 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
 	/// Columnizer for Table 101:
 	/// Energy Settings PQ
 	/// </summary>
-	[Columnizer.Table(101, "Energy Settings PQ", 3)]
+	[Table(101, "Energy Settings PQ", 3)]
 	public class Columnizer101 : Columnizer<Lib.Ohco.Tables.OhcoTable101>
 	{
 		/// <summary>
@@ -16,7 +16,7 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
 		/// column must be declared here, filled in Add and read back in GetRow, or it will be
 		/// written empty or silently lost on the way back.
 		/// </summary>
-		[Attributes.Column(Unit.Timestamp)]
+		[Column(Unit.Timestamp)]
 		public DateTime[] timestamp_start; // [] $date.iso
 		public ushort[] power_type; // [] enum
 		public ushort[] live_period; // [s] $time.s

@@ -2,7 +2,6 @@ using Selmetra.Fentetra.Lib.Ohco.Tables;
 
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers
 {
-    [Columnizer.Table(102, "Session PQ Energy", 4)]
     public partial class Columnizer102 : Columnizer<OhcoTable102>
     {
         public Columnizer102(ParquetRowGroupLimits.Limits limits) : base(limits) { }

@@ -1,8 +1,8 @@
 using Selmetra.Fentetra.Lib.Ohco.Tables;
 using System;
 using Parquet.Schema;
-using Unit = Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Attributes.Unit;
-using Column = Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Attributes.Column;
+using Unit = Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers.Unit;
+using Column = Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers.Column;
 
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers
 {
@@ -22,7 +22,7 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
         /// overhead. The fields are plain array references, so assigning an existing array shares
         /// it, and later writes to that array show up in this column. A new instance starts with
         /// all 2043 fields null, and reading Length on any unassigned one throws
-        /// NullReferenceException. Column and Unit here are the Attributes types named by the
+        /// NullReferenceException. Column and Unit here are the OhcoColumnizers types named by the
         /// aliases at the top of the file. Of all the fields, only this one carries a Column
         /// attribute.
         /// </summary>

@@ -3,7 +3,6 @@ using Selmetra.Fentetra.Lib.Ohco.Tables;
 
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers
 {
-    [Table(106, "Session Interharm Energy PQ", 2)]
     public partial class Columnizer106 : Columnizer<OhcoTable106>
     {
         /// <summary>

@@ -1,5 +1,6 @@
 using Selmetra.Fentetra.Lib.Ohco.Tables;
 using Selmetra.Fentetra.Lib.Ohco.Types;
+using Selmetra.Fentetra.Lib.Ohco.Types.Groups;
 using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Attributes;
 using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Groups;
 
@@ -68,6 +69,12 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
             {
                 timestamp_end = OhcoTimestamp.FromDateTime(timestamp_end[index]),
                 status_flagging = status_flagging[index],
+                // ExportOhco fills the harmonic arrays in place, so they get the groups' sizes here.
+                voltage_harm = new P4H50X { a = new X[voltage_harm.h.Length], b = new X[voltage_harm.h.Length], c = new X[voltage_harm.h.Length], n = new X[voltage_harm.h.Length] },
+                current_harm = new P4H50X { a = new X[current_harm.h.Length], b = new X[current_harm.h.Length], c = new X[current_harm.h.Length], n = new X[current_harm.h.Length] },
+                power_harm = new P3H50X { a = new X[power_harm.h.Length], b = new X[power_harm.h.Length], c = new X[power_harm.h.Length] },
+                voltage_harm_phase_angle = new P4H11X { a = new X[voltage_harm_phase_angle.h.Length], b = new X[voltage_harm_phase_angle.h.Length], c = new X[voltage_harm_phase_angle.h.Length], n = new X[voltage_harm_phase_angle.h.Length] },
+                current_harm_phase_angle = new P4H11X { a = new X[current_harm_phase_angle.h.Length], b = new X[current_harm_phase_angle.h.Length], c = new X[current_harm_phase_angle.h.Length], n = new X[current_harm_phase_angle.h.Length] },
             };
 
             // Each group is exported into the row's field by ref, and the order here matches Add

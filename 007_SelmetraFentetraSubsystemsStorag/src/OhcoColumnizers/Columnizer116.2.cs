@@ -3,7 +3,6 @@ using Selmetra.Fentetra.Subsystems.Storage.Parquet;
 using Parquet.Data;
 
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers {
-    [Table(_tableId: 116, _tableName: "Session 3sec Energy PQ 100", _version: 1)]
     public partial class Columnizer116 : Columnizer<OhcoTable116> {
 
         public Columnizer116(ParquetRowGroupLimits.Limits limits) : base(limits) {

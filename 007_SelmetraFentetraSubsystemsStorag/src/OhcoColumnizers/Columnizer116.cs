@@ -26,7 +26,7 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
     /// together. Among the fields declared here, timestamp_start is the only one tagged with
     /// Unit.Timestamp.
     /// </summary>
-    [Attributes.Column(Unit.Timestamp)] public DateTime[] timestamp_start = null;
+    [Column(Unit.Timestamp)] public DateTime[] timestamp_start = null;
     /// <summary>
     /// Unlike timestamp_start, this field has no Column attribute, so this declaration gives it no
     /// Unit.Timestamp tag. DateTime subtraction ignores Kind, so end minus start is only meaningful

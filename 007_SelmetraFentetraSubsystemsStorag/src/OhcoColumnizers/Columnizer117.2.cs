@@ -4,7 +4,6 @@ using Selmetra.Fentetra.Lib.Platform;
 
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers
 {
-    [Table(117, "Session 3Sec Interharm Energy PQ 100", 1)]
     public partial class Columnizer117 : Columnizer<OhcoTable117>
     {
         public Columnizer117(ParquetRowGroupLimits.Limits limits) : base(limits) { }

@@ -8,7 +8,6 @@ using Parquet.Schema;
 using Serilog;
 using System;
 using System.IO.MemoryMappedFiles;
-using static Parquet.Schema.DataType;
 
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers
 {

@@ -1,6 +1,5 @@
 using System;
 using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Attributes;
-using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Columnizers;
 using Selmetra.Fentetra.Lib.Ohco.Tables;
 using Selmetra.Fentetra.Lib.Ohco.Types;
 using System.Runtime.CompilerServices;
@@ -19,7 +18,7 @@ public class Columnizer119 : Columnizer<OhcoTable119>
   /// This is the only column that carries a Column attribute. Its values come from the time
   /// argument of Add, not from the row itself.
   /// </summary>
-  [Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Attributes.Column(Unit.Timestamp)]
+  [Column(Unit.Timestamp)]
 	public DateTime[] timestamp_start;
 	/// <summary>
 	/// The end time is stored as a DateTime and converted back to an OhcoTimestamp in GetRow.

@@ -3,7 +3,6 @@ using Selmetra.Fentetra.Lib.Ohco;
 using Selmetra.Fentetra.Lib.Ohco.Tables;
 using Selmetra.Fentetra.Lib.Ohco.Types;
 using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Attributes;
-using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Types;
 using Parquet;
 using System.Runtime.CompilerServices;
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers

@@ -2,7 +2,6 @@ using System;
 using Selmetra.Fentetra.Lib.Ohco.Interfaces;
 using Selmetra.Fentetra.Lib.Ohco.Tables;
 using Selmetra.Fentetra.Lib.Ohco.Types;
-using Selmetra.Fentetra.Lib.Platform.Validators;
 using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Attributes;
 
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers

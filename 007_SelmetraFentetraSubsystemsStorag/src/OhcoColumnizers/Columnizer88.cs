@@ -4,11 +4,8 @@ using Selmetra.Fentetra.Lib.Ohco;
 using Selmetra.Fentetra.Lib.Ohco.Tables;
 using Selmetra.Fentetra.Lib.Ohco.Types;
 using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Attributes;
-using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.LowLevel.ColumnDataDescriptors;
-using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.LowLevel.Streams;
-using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Thrift;
 using Parquet.File;
-using Column = Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Attributes.Column;
+using Column = Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers.Column;
 
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers
 {

@@ -32,7 +32,7 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
         public override int TableId => 89;
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        protected override void Add(Types.OhcoTimestamp time, OhcoTable89 row)
+        protected override void Add(Lib.Ohco.Types.OhcoTimestamp time, OhcoTable89 row)
         {
             // RowCount is read and then incremented, so each call fills the next free slot in
             // every column at the same index.
@@ -50,7 +50,7 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
             timestamp = timestamp_start[index];
             return new OhcoTable89()
             {
-				timestamp_end = Types.OhcoTimestamp.FromDateTime(timestamp_end[index]),
+				timestamp_end = Lib.Ohco.Types.OhcoTimestamp.FromDateTime(timestamp_end[index]),
 				status_flagging = status_flagging[index],
 				frequency = frequency[index],
             };

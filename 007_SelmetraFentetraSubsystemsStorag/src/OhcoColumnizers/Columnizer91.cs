@@ -41,7 +41,7 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
         public override int TableId => 91;
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        protected override void Add(Types.OhcoTimestamp time, OhcoTable91 row)
+        protected override void Add(Lib.Ohco.Types.OhcoTimestamp time, OhcoTable91 row)
         {
             // All fourteen columns are written at this one index; any field left unset would
             // misalign that row's columns.
@@ -75,19 +75,19 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
             timestamp = timestamp_start[index];
             return new OhcoTable91()
             {
-				timestamp_end = Types.OhcoTimestamp.FromDateTime(timestamp_end[index]),
+				timestamp_end = Lib.Ohco.Types.OhcoTimestamp.FromDateTime(timestamp_end[index]),
 				id = id[index],
-				type = (Types.JohcoEventType)type[index],
-				phase = (Types.JohcoEventPhase)phase[index],
+				type = (Lib.Ohco.Types.JohcoEventType)type[index],
+				phase = (Lib.Ohco.Types.JohcoEventPhase)phase[index],
 				value = value[index],
 				depth = depth[index],
 				severity = severity[index],
-				timestamp_wave_start = Types.OhcoTimestamp.FromFileTime(timestamp_wave_start[index]),
-				timestamp_wave_end = Types.OhcoTimestamp.FromFileTime(timestamp_wave_end[index]),
-				timestamp_rms_start = Types.OhcoTimestamp.FromFileTime(timestamp_rms_start[index]),
-				timestamp_rms_end = Types.OhcoTimestamp.FromFileTime(timestamp_rms_end[index]),
-				timestamp_msv_start = Types.OhcoTimestamp.FromFileTime(timestamp_msv_start[index]),
-				timestamp_msv_end = Types.OhcoTimestamp.FromFileTime(timestamp_msv_end[index]),
+				timestamp_wave_start = Lib.Ohco.Types.OhcoTimestamp.FromFileTime(timestamp_wave_start[index]),
+				timestamp_wave_end = Lib.Ohco.Types.OhcoTimestamp.FromFileTime(timestamp_wave_end[index]),
+				timestamp_rms_start = Lib.Ohco.Types.OhcoTimestamp.FromFileTime(timestamp_rms_start[index]),
+				timestamp_rms_end = Lib.Ohco.Types.OhcoTimestamp.FromFileTime(timestamp_rms_end[index]),
+				timestamp_msv_start = Lib.Ohco.Types.OhcoTimestamp.FromFileTime(timestamp_msv_start[index]),
+				timestamp_msv_end = Lib.Ohco.Types.OhcoTimestamp.FromFileTime(timestamp_msv_end[index]),
             };
         }
     }

@@ -32,7 +32,7 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
         public override int TableId => 92;
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        protected override void Add(Types.OhcoTimestamp time, OhcoTable92 row)
+        protected override void Add(Lib.Ohco.Types.OhcoTimestamp time, OhcoTable92 row)
         {
             var index = RowCount++;
             timestamp_start[index] = time.AsDateTime;

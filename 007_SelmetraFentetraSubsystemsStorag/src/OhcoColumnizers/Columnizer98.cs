@@ -36,7 +36,7 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
         public override int TableId => 98;
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        protected override void Add(Types.OhcoTimestamp time, OhcoTable98 row)
+        protected override void Add(Lib.Ohco.Types.OhcoTimestamp time, OhcoTable98 row)
         {
             // Taking the index with RowCount++ keeps all four columns on the same row position.
             var index = RowCount++;
@@ -53,7 +53,7 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
             timestamp = timestamp_start[index];
             return new OhcoTable98()
             {
-				measurement_start_time = Types.OhcoTimestamp.FromFileTime(measurement_start_time[index]),
+				measurement_start_time = Lib.Ohco.Types.OhcoTimestamp.FromFileTime(measurement_start_time[index]),
 				storage_mode = storage_mode[index],
 				padding = padding[index],
             };

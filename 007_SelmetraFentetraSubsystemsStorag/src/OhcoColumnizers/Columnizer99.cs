@@ -4,8 +4,8 @@ using Selmetra.Fentetra.Lib.Ohco.Types;
 using System;
 using System.Runtime.CompilerServices;
 using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers;
-using OhcoTableAttribute = Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Attributes.TableAttribute;
-using OhcoColumn = Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Attributes.ColumnAttribute;
+using OhcoTableAttribute = Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers.Table;
+using OhcoColumn = Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers.Column;
 // do not modify - Generated Columnizer class >>>>
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers
 {

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using Selmetra.Fentetra.Lib.Ohco.Tables;
 using Selmetra.Fentetra.Lib.Ohco.Types;
 using Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Attributes;
-using ParquetRowGroupLimits;
+using static Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.ParquetRowGroupLimits;
 
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumnizers
 {
