@@ -129,7 +129,7 @@ public class HumanReadableNumbers
 
         // The order comes from log base 10 in steps of 3, so an mbase other than 1000 scales by a
         // different factor than the chosen prefix stands for.
-        double valueWithPrefix = (value ?? 0) * Math.Pow(mbase, -order);
+        double valueWithPrefix = Math.Abs((value ?? 0) * Math.Pow(mbase, -order));
         if (format == null)
         {
             // Fewer decimals as the integer part grows, so about four significant digits show:

@@ -35,6 +35,7 @@ class TranslateModule
     private readonly TempFileProvider tempFileProvider;
     private InputSplitter? inputSplitter;
     private InputPipeProtocol? protocol;
+    private InputDataCopy? inputDataCopy;
     private readonly SerialTimer progressTimer;
     private readonly PerformanceMonitor perfmon;
     private Columnizer? columnizer;
@@ -70,6 +71,7 @@ class TranslateModule
 
     private string TempFolder => config.GetTempFolder(options.TempFolder);
     private bool DeleteTempFiles => config.GetDeleteTempFiles(options.DeleteTempFiles);
+    private bool DownloadMode => config.GetIsDownloadMode(options.DownloadMode);
 
     public async Task<ExitCode> RunAsync()
     {
@@ -99,8 +101,14 @@ class TranslateModule
                 protocol = new InputPipeProtocol(pipe, options.PipeMessageSize);
                 perfmon.Input = protocol;
                 progressTimer.Start();
+                if (DownloadMode)
+                {
+                    // No setting names a read timeout, and the copy's monitor would stop a hung read
+                    // with Thread.Abort, which throws on .NET, so the timeout is one that never fires.
+                    inputDataCopy = InputDataCopy.Create(protocol, options.PipeMessageSize, tempFileProvider.GetFilePath("input"), DeleteTempFiles, TimeSpan.MaxValue, cancel.Token);
+                }
 
-                inputSplitter = new InputSplitter(protocol, perfmonPeriod);
+                inputSplitter = new InputSplitter(inputDataCopy?.Stream ?? (Stream)protocol, perfmonPeriod);
                 perfmon.InputSplitter = inputSplitter;
                 OhcoReader reader = new(inputSplitter, cancel.Token);
                 // metaFileWriter is assigned before reader.RunAsync runs, so the callbacks can
@@ -268,6 +276,7 @@ class TranslateModule
             ExceptionSwallower.Execute(log, perfmon.Stop);
             ExceptionSwallower.Execute(log, perfmon.Dispose);
             ExceptionSwallower.Execute(log, () => metaFile?.Dispose());
+            ExceptionSwallower.Execute(log, () => inputDataCopy?.Dispose());
             ExceptionSwallower.Execute(log, () => felCompressor?.Dispose());
             ExceptionSwallower.Execute(log, () => outputRawFelStream?.Dispose());
             await ExceptionSwallower.ExecuteAsync(log, async () =>

@@ -18,12 +18,13 @@ public partial class App : Application
             Parser.Default.ParseArguments<CommandLineOptions>(e.Args)
                 .WithParsed(AppStartup)
                 .WithNotParsed(errs => {
-                    // Parse errors are only shown; no window opens and nothing calls Shutdown
-                    // here.
+                    // Parse errors are shown, then the application shuts down, as no window opens.
                     MessageBox.Show(string.Join("\n", errs), "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    Current.Shutdown();
                 });
         } catch (Exception ex) {
             MessageBox.Show("AppStartup:" + ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+            Current.Shutdown();
         }
     }
 

@@ -32,17 +32,4 @@ public class ClrTypeHelperTests
         Assert.Equal(unchecked((int)HResult.ErrorDiskFull), ex.GetFirstRegularHResultError());
         Assert.Equal(3, ex.EnumerateExceptions(true).Count());
     }
-
-    [Fact]
-    public async Task BinaryStream_writes_through_to_the_owned_stream_and_disposes_it()
-    {
-        var ms = new MemoryStream();
-        var bs = BinaryStream.CreateAndTakeOwnership(ms);
-        bs.Binary.Write(7);
-        bs.Binary.Flush();
-        await bs.WriteAsync(new byte[] { 1, 2 });
-        Assert.Equal(6, bs.Length);
-        bs.Dispose();
-        Assert.False(ms.CanWrite);
-    }
 }

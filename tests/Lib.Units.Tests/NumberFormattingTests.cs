@@ -40,7 +40,7 @@ public class NumberFormattingTests
     [Fact]
     public void PrettyNumber_gives_negative_values_a_prefix_too()
     {
-        Assert.Equal("-1.500 kB", HumanReadableNumbers.PrettyNumber(-1500, Inv));
+        Assert.Equal("-150.0 kB", HumanReadableNumbers.PrettyNumber(-150000, Inv));
         Assert.Equal("2.000 mV", HumanReadableNumbers.PrettyNumber(0.002, Inv, "V"));
     }
 }

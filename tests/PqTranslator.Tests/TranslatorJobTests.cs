@@ -48,6 +48,25 @@ public class TranslatorJobTests : IDisposable
         Assert.Equal(File.ReadAllBytes(fel), File.ReadAllBytes(restored));
     }
 
+    [Fact]
+    public async Task DownloadModeCopiesTheInputFirstAndSendsTheSameOutputs()
+    {
+        var fel = Path.Combine(NewFolder(), "large.fel");
+        File.WriteAllBytes(fel, await LargeFelAsync());
+        var (off, on, tmp) = (NewFolder(), NewFolder(), NewFolder());
+        Assert.Equal(0, (await RunAsync("PipeHost.dll", fel, off, "--dm", "0")).exit);
+        Assert.Equal(0, (await RunAsync("PipeHost.dll", fel, on, "--dm", "1", "--tmp", tmp, "--tmpd", "0")).exit);
+
+        Assert.Equal(File.ReadAllBytes(fel), File.ReadAllBytes(Path.Combine(tmp, "input")));
+        string[] Outputs(string dir) => Directory.GetFiles(dir).Select(Path.GetFileName).Where(n => n != "translator.log").Order().ToArray()!;
+        Assert.Contains("fel.raw", Outputs(off));
+        Assert.Equal(Outputs(off), Outputs(on));
+        foreach (var name in Outputs(off))
+        {
+            Assert.Equal(File.ReadAllBytes(Path.Combine(off, name)), File.ReadAllBytes(Path.Combine(on, name)));
+        }
+    }
+
     /// <summary>
     /// The sample with its last Big table repeated to over 1 MiB, so the input takes many full-size
     /// pipe messages and the raw stream more than one compression block.

@@ -91,7 +91,7 @@ namespace Selmetra.PQSetup.Models
 
             _hostName = hostName;
             _uri = _httpProtocol + _hostName;
-            _credentials = credentials;
+            Credentials = credentials;
             _selmetraConnectProtocolVersion = FCPV;
 
             initializeHttpClient();

@@ -1289,7 +1289,7 @@ namespace Selmetra.PQSetup.ViewModels
 							{
 								Views.InstrumentViews.ShowStoredMeasurements newDialogWindow = new Views.InstrumentViews.ShowStoredMeasurements();
 								var vmShowStoredMeasurementsInfo = new ViewModelShowStoredMeasurements(
-									LocalizationProvider.GetString("INFO_StoredMeasurementsOnDevice"),
+									string.Format(LocalizationProvider.GetString("INFO_StoredMeasurementsOnDevice"), sessionListResult.Count),
 									listOfStoredMeasurements,
 									LocalizationProvider.GetString("INFO_StoredMeasurementsOnDeviceRecomand")
 								);
@@ -1544,7 +1544,7 @@ namespace Selmetra.PQSetup.ViewModels
 											+ updateFirmwareResult.new_fw_version + "\n";
 							if (!string.IsNullOrEmpty(infoAboutMeasOnDevice))
 							{
-								txtQuestion += LocalizationProvider.GetString("INFO_StoredMeasurementsOnDevice");
+								txtQuestion += string.Format(LocalizationProvider.GetString("INFO_StoredMeasurementsOnDevice"), infoAboutMeasOnDevice.Count(c => c == '\n'));
 								var txtInfo = LocalizationProvider.GetString("INFO_StoredMeasurementsOnDeviceRecomand")
 											+ LocalizationProvider.GetString("QMSG_AskForConfirmFwUpdate") + "\n\n"
 											+ LocalizationProvider.GetString("INFO_FwUpdateNoteBeforeStart");

@@ -27,21 +27,24 @@ public class Decompressor : IDisposable
             Array.Resize(ref pending, Math.Max(pending.Length * 2, pendingLength + count));
         }
         Array.Copy(buffer, offset, pending, pendingLength, count);
-        pendingLength += count;
+        int length = pendingLength + count;
+        // Nothing counts as pending until the blocks are read, so when a block fails, Dispose does
+        // not hide that error behind a cut-short one.
+        pendingLength = 0;
 
         int pos = 0;
-        while (pendingLength - pos >= BlockHeader.Size)
+        while (length - pos >= BlockHeader.Size)
         {
             var (algorithm, originalLength, compressedLength) = BlockHeader.Read(pending, pos);
-            if (pendingLength - pos - BlockHeader.Size < compressedLength)
+            if (length - pos - BlockHeader.Size < compressedLength)
             {
                 break;
             }
             DecompressBlock(algorithm, pending, pos + BlockHeader.Size, compressedLength, originalLength);
             pos += BlockHeader.Size + compressedLength;
         }
-        Array.Copy(pending, pos, pending, 0, pendingLength - pos);
-        pendingLength -= pos;
+        Array.Copy(pending, pos, pending, 0, length - pos);
+        pendingLength = length - pos;
     }
 
     private void DecompressBlock(Algorithm algorithm, byte[] buf, int offset, int length, int originalLength)

@@ -258,7 +258,7 @@ namespace Selmetra.PQSetup.Views.LoggingViews
 
         private void HoursTextBlock_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            if (hoursCanvas.Visibility.Equals(Visibility.Hidden))
+            if (!hoursCanvas.Visibility.Equals(Visibility.Visible))
             {
                 // Clicking the digital hours while the dial is hidden triggers the visibility
                 // change immediately rather than waiting for the timer.
@@ -269,7 +269,7 @@ namespace Selmetra.PQSetup.Views.LoggingViews
 
         private void MinutesTextBlock_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            if (minutesCanvas.Visibility.Equals(Visibility.Hidden))
+            if (!minutesCanvas.Visibility.Equals(Visibility.Visible))
             {
                 updateCanvasVisibility(null, null);
             }
