@@ -72,7 +72,7 @@ public class OhcoFileWriter
 		stream.Binary.Flush();
 	}
 
-	private static byte[] ToBytes(object layoutObject)
+	internal static byte[] ToBytes(object layoutObject)
 	{
 		var bytes = new byte[Marshal.SizeOf(layoutObject)];
 		var handle = GCHandle.Alloc(bytes, GCHandleType.Pinned);

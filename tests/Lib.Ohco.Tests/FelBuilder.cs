@@ -1,4 +1,3 @@
-using System.Runtime.InteropServices;
 using System.Text;
 using Selmetra.Fentetra.Lib.Ohco.Tables;
 using Selmetra.Fentetra.Lib.Ohco.Types;
@@ -24,11 +23,11 @@ public class FelBuilder
         return this;
     }
 
-    public FelBuilder FileHeader(OhcoFileHeader header) => Bytes(Layout(header));
+    public FelBuilder FileHeader(OhcoFileHeader header) => Bytes(OhcoFileWriter.ToBytes(header));
 
     public FelBuilder Table(OhcoTableId id, byte[] payload, DateTime time, uint? length = null)
     {
-        Bytes(Layout(new OhcoTableHeader
+        Bytes(OhcoFileWriter.ToBytes(new OhcoTableHeader
         {
             TableId = id,
             Length = length ?? (uint)(OhcoTableHeader.SizeOf + payload.Length),
@@ -38,21 +37,6 @@ public class FelBuilder
     }
 
     public FelBuilder Table(IOhcoTable table, DateTime time) => Table(table.Id, Payload(table), time);
-
-    public static byte[] Layout(object layoutObject)
-    {
-        var bytes = new byte[Marshal.SizeOf(layoutObject)];
-        var handle = GCHandle.Alloc(bytes, GCHandleType.Pinned);
-        try
-        {
-            Marshal.StructureToPtr(layoutObject, handle.AddrOfPinnedObject(), false);
-        }
-        finally
-        {
-            handle.Free();
-        }
-        return bytes;
-    }
 
     public static byte[] Payload(IOhcoTable table)
     {
@@ -89,7 +73,7 @@ public class FelBuilder
                 w.Write(t.padding ?? []);
                 break;
             default:
-                return Layout(table);
+                return OhcoFileWriter.ToBytes(table);
         }
         w.Flush();
         return ms.ToArray();
