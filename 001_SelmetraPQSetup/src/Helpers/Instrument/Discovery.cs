@@ -52,10 +52,13 @@ namespace Selmetra.PQSetup.Helpers.Instrument
         #region Private Methods
         internal void AddressChangedCallback(object sender, EventArgs e)
         {
-            while (_udpClientsList != null && _udpClientsList.Count > 0) // wait to all udpClients to be closed
+            while (_udpClientsList != null && HasOpenUdpClients()) // wait to all udpClients to be closed
             {
             }
-            _connectedInstrumentList.Clear();
+            lock (_connectedInstrumentList)
+            {
+                _connectedInstrumentList.Clear();
+            }
 
             var broadcastingInterfaces = new List<BroadcastingInterface>();
             SearchForBroadcastAddresses(broadcastingInterfaces);
@@ -147,12 +150,15 @@ namespace Selmetra.PQSetup.Helpers.Instrument
                 foreach (var broadcastingInterface in broadcastingInterfacesList)
                 {
                     var isSendRequired = true;
-                    foreach (var udpClient in _udpClientsList)
+                    lock (_udpClientsList)
                     {
-                        if (((IPEndPoint)udpClient.Client.LocalEndPoint).Address.Equals(broadcastingInterface.IpAddress))
+                        foreach (var udpClient in _udpClientsList)
                         {
-                            isSendRequired = false;
-                            break;
+                            if (((IPEndPoint)udpClient.Client.LocalEndPoint).Address.Equals(broadcastingInterface.IpAddress))
+                            {
+                                isSendRequired = false;
+                                break;
+                            }
                         }
                     }
                     if (isSendRequired)
@@ -180,7 +186,10 @@ namespace Selmetra.PQSetup.Helpers.Instrument
                 {
                     udpClient = new UdpClient(AddressFamily.InterNetwork);
                     udpClient.Client.Bind(new IPEndPoint(broadcastingInterface.IpAddress, 18572));
-                    _udpClientsList.Add(udpClient);
+                    lock (_udpClientsList)
+                    {
+                        _udpClientsList.Add(udpClient);
+                    }
 
                     await udpClient.SendAsync(_sendBytes, _sendBytes.Length, broadcastingInterface.BroadcastIpAddress.ToString(), 18572);
                     while (_canReceived)
@@ -200,9 +209,12 @@ namespace Selmetra.PQSetup.Helpers.Instrument
             }
             finally
             {
-                if (_udpClientsList != null && _udpClientsList.Contains(udpClient))
+                lock (_udpClientsList)
                 {
-                    _udpClientsList.Remove(udpClient);
+                    if (_udpClientsList != null && _udpClientsList.Contains(udpClient))
+                    {
+                        _udpClientsList.Remove(udpClient);
+                    }
                 }
                 udpClient?.Client?.Close();
                 udpClient?.Close();
@@ -220,7 +232,10 @@ namespace Selmetra.PQSetup.Helpers.Instrument
                 {
                     udpClient = new UdpClient(AddressFamily.InterNetworkV6);
                     udpClient.Client.Bind(new IPEndPoint(broadcastingInterface.IpAddress, 18572));
-                    _udpClientsList.Add(udpClient);
+                    lock (_udpClientsList)
+                    {
+                        _udpClientsList.Add(udpClient);
+                    }
 
                     await udpClient.SendAsync(_sendBytes, _sendBytes.Length, "FF12::0F7E:BA0B", 18572);
                     while (_canReceived)
@@ -240,9 +255,12 @@ namespace Selmetra.PQSetup.Helpers.Instrument
             }
             finally
             {
-                if (_udpClientsList != null && _udpClientsList.Contains(udpClient))
+                lock (_udpClientsList)
                 {
-                    _udpClientsList.Remove(udpClient);
+                    if (_udpClientsList != null && _udpClientsList.Contains(udpClient))
+                    {
+                        _udpClientsList.Remove(udpClient);
+                    }
                 }
                 udpClient?.Client?.Close();
                 udpClient?.Close();
@@ -285,7 +303,10 @@ namespace Selmetra.PQSetup.Helpers.Instrument
 
         private void AddIpAddressIntoConnectedInstrumentList(IPAddress remoteIpAddress, List<string> decodedInfoList)
         {
-            _connectedInstrumentList.Add(new ConnectedInstrument(remoteIpAddress, decodedInfoList));
+            lock (_connectedInstrumentList)
+            {
+                _connectedInstrumentList.Add(new ConnectedInstrument(remoteIpAddress, decodedInfoList));
+            }
             NotifyPropertyChanged("UpdateInstrumentsList");
             string instrumentInfo = string.Empty;
             if (decodedInfoList != null)
@@ -307,6 +328,14 @@ namespace Selmetra.PQSetup.Helpers.Instrument
         #endregion
 
         #region Private Helpers
+        private bool HasOpenUdpClients()
+        {
+            lock (_udpClientsList)
+            {
+                return _udpClientsList.Count > 0;
+            }
+        }
+
         private void NotifyPropertyChanged(string propertyName)
         {
             DiscoveryChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
