@@ -33,7 +33,7 @@ namespace Selmetra.PQSetup.Models
 
         private static HttpClient _httpClient;
 
-        private static AuthenticationHeaderValue _authHeader;
+        private AuthenticationHeaderValue _authHeader;
 
         private string _credentials;
 
@@ -494,7 +494,7 @@ namespace Selmetra.PQSetup.Models
                 // masked.
                 if (command.Contains("station-client") || command.Contains("ap-hotspot"))
                 {
-                    msgContentForLog = HidePassword().Replace(msgContent, @",""password"":""********"",");
+                    msgContentForLog = HidePassword().Replace(msgContent, @"""password"":""********""");
                 }
                 else if (command.Contains("update_credentials"))
                 {
@@ -999,7 +999,7 @@ namespace Selmetra.PQSetup.Models
             bool isDownload = false
         )
         {
-            var httpClient = initializeHttpClient(timeOut);
+            using var httpClient = initializeHttpClient(timeOut);
 
             HttpContent createHttpContent()
             {
@@ -1134,11 +1134,10 @@ namespace Selmetra.PQSetup.Models
         }
 
         /// <summary>
-        /// Greedy match: ".+" runs to the last "," in the body, so every field after the password
-        /// up to the final comma is masked too. It only matches when the password is neither the
-        /// first nor the last field, because a comma is needed on both sides.
+        /// Matches the password value up to its closing quote, wherever the field sits in the
+        /// body; escaped characters inside the value are part of the match.
         /// </summary>
-        [GeneratedRegex(@",""password"":"".+"",")]
+        [GeneratedRegex(@"""password"":""(?:[^""\\]|\\.)*""")]
         private static partial Regex HidePassword();
 
     }
