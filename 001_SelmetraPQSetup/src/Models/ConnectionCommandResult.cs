@@ -85,8 +85,8 @@ namespace Selmetra.PQSetup.Models
             // string.Concat.
             var unescaped = _returnedContent.Select(ch => new { ch, quotes = ch=='"' ? quoteCount++ : quoteCount })
                 .Select(c => new { t = c, lineBreak = c.ch==',' && c.quotes % 2 == 0 ? c.ch + Environment.NewLine + string.Concat(Enumerable.Repeat("    ", indentation)) : null})
-                .Select(c => new { t = c, openChar = c.t.ch == '{' || c.t.ch == '[' ? c.t.ch + Environment.NewLine + string.Concat(Enumerable.Repeat("    ", ++indentation)) : c.t.ch.ToString() })
-                .Select(c => new { t = c, closeChar = c.t.t.ch == '}' || c.t.t.ch == ']' ? Environment.NewLine + string.Concat(Enumerable.Repeat("    ", --indentation)) + c.t.t.ch : c.t.t.ch.ToString() })
+                .Select(c => new { t = c, openChar = (c.t.ch == '{' || c.t.ch == '[') && c.t.quotes % 2 == 0 ? c.t.ch + Environment.NewLine + string.Concat(Enumerable.Repeat("    ", ++indentation)) : c.t.ch.ToString() })
+                .Select(c => new { t = c, closeChar = (c.t.t.ch == '}' || c.t.t.ch == ']') && c.t.t.quotes % 2 == 0 ? Environment.NewLine + string.Concat(Enumerable.Repeat("    ", --indentation)) + c.t.t.ch : c.t.t.ch.ToString() })
                 .Select(c => c.t.t.lineBreak == null ? c.t.openChar.Length > 1 ? c.t.openChar : c.closeChar : c.t.t.lineBreak);
 
             return string.Concat(unescaped);
