@@ -54,9 +54,9 @@ internal class ViewModelChangeWifiPasswd : ExtendedINotifyPropertyChanged
         _connection = connection;
         _commonProperties = properties;
 
-        // Starts as true so that OK is not blocked before the old password has been typed. The OK
-        // button itself stays disabled.
-        _isOldPasswordCorrect = true;
+        // Starts as false so that OK stays blocked until the old password has been typed and
+        // confirmed. The OK button itself also stays disabled.
+        _isOldPasswordCorrect = false;
 
         ButtonOK_Command = new RelayCommand(buttonOk);
         ButtonCancel_Command = new RelayCommand(buttonCancel);
