@@ -37,6 +37,7 @@ namespace Selmetra.PQSetup.ViewModels
         /// </summary>
         private bool _isTimersRunning = true;
         private DispatcherTimer _updateIndicatorsStatusTimer;
+        private bool _isIndicatorsPollDisabled;
 
         private readonly DeviceInfo _deviceInfo;
         private Connection _connection;
@@ -300,7 +301,13 @@ namespace Selmetra.PQSetup.ViewModels
             }
             catch (Exception ex)
             {
+                bool wasPolling = _updateIndicatorsStatusTimer.IsEnabled;
+                _updateIndicatorsStatusTimer.Stop();
                 Messages.Show(ex, "WCAP_GetDeviceIndicatorsState");
+                if (wasPolling && _isTimersRunning && !_isIndicatorsPollDisabled)
+                {
+                    _updateIndicatorsStatusTimer.Start();
+                }
             }
         }
         private void updateIconIndicators(DeviceIndicators deviceIndicators)
@@ -395,6 +402,7 @@ namespace Selmetra.PQSetup.ViewModels
                 case "DisableUpdateIndicators":
                     {
                         _updateIndicatorsStatusTimer.Stop();
+                        _isIndicatorsPollDisabled = true;
                         break;
                     }
 
