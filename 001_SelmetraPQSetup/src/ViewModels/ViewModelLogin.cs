@@ -63,7 +63,7 @@ namespace Selmetra.PQSetup.ViewModels
                 {
                     _userName = value;
                     //rebuild the credentials with the new user name and the current password
-                    byte[] dataByte = Encoding.UTF8.GetBytes(_userName + ":" + Encoding.UTF8.GetString(Convert.FromBase64String(_deviceInfo.Credentials)).Split(':')[1]);
+                    byte[] dataByte = Encoding.UTF8.GetBytes(_userName + ":" + Encoding.UTF8.GetString(Convert.FromBase64String(_deviceInfo.Credentials)).Split(':', 2)[1]);
                     _deviceInfo.Credentials = Convert.ToBase64String(dataByte);
                     RaisePropertyChanged("UserName");
                 }
@@ -160,7 +160,7 @@ namespace Selmetra.PQSetup.ViewModels
                                 // This rebuilds "user:password" from the current user name and
                                 // stored password, encoded as ASCII, unlike the UTF-8 used
                                 // elsewhere.
-                                byte[] dataByte2 = Encoding.ASCII.GetBytes(_userName + ":" + Encoding.UTF8.GetString(Convert.FromBase64String(_deviceInfo.Credentials)).Split(':')[1]);
+                                byte[] dataByte2 = Encoding.ASCII.GetBytes(_userName + ":" + Encoding.UTF8.GetString(Convert.FromBase64String(_deviceInfo.Credentials)).Split(':', 2)[1]);
                                 try
                                 {
                                     string newCredentials = Convert.ToBase64String(dataByte2);
