@@ -489,6 +489,7 @@ namespace Selmetra.PQSetup.ViewModels
         private async void GetBasicDeviceInfoForNewDevice()
         {
             // Query instrument info for the selected instrument
+            string requestedHostName = _connection.HostName;
             try
             {
                 // Credentials may not be read yet, but are probably availible, if not, reply is deserialized messaged will show dialog
@@ -497,6 +498,12 @@ namespace Selmetra.PQSetup.ViewModels
                 await taskDeviceInfo;
                 ConnectionCommandResult connectionCommandResult = taskDeviceInfo.Result;
                 _connection.WriteCertInfoToLog = false; // Do not write Cert info to log file
+
+                // The host changed while waiting, so this reply belongs to another instrument
+                if (requestedHostName != _connection.HostName)
+                {
+                    return;
+                }
 
                 if (connectionCommandResult.Success)
                 {
@@ -529,8 +536,11 @@ namespace Selmetra.PQSetup.ViewModels
             catch (Exception exception)
             {
                 Messages.Show(exception, "WCAP_GetDeviceInfo");
-                _connectedDevice = null;
-                Property_IsEnabled_ButtonSetup = false;
+                if (requestedHostName == _connection.HostName)
+                {
+                    _connectedDevice = null;
+                    Property_IsEnabled_ButtonSetup = false;
+                }
             }
             finally
             {
