@@ -165,7 +165,7 @@ namespace Selmetra.PQSetup.ViewModels
             }
 
             // Both reads are fire-and-forget. Until the wired read succeeds, _readEthInterfaceList
-            // is null, and the Eth setters and isDnsListChanged index into it.
+            // is null, and the Eth setters mark no wired change.
             getEthNetworkInterfaceList();
             getWirelessNetworkHotspots();
 
@@ -256,7 +256,7 @@ namespace Selmetra.PQSetup.ViewModels
                         // A DNS value with no entries after splitting, such as "" or " , ", is an
                         // error. Each entry must be a valid IP address, and checking stops at the
                         // first bad one.
-                        string[] dnsArray = _ethDns.Split(_dnsIpSeparators, StringSplitOptions.RemoveEmptyEntries);
+                        string[] dnsArray = (_ethDns ?? string.Empty).Split(_dnsIpSeparators, StringSplitOptions.RemoveEmptyEntries);
                         if (dnsArray.Length > 0)
                         {
                             foreach (string dnsItem in dnsArray)
@@ -351,8 +351,8 @@ namespace Selmetra.PQSetup.ViewModels
                         () => { _isEthInterfaceActive = value; },
                         "EthInterface");
                 // Change is measured against the value the device last reported, not the previous
-                // UI value. Assumes the wired read has already succeeded.
-                if (_isEthInterfaceActive.Equals(_readEthInterfaceList[0].interface_active))
+                // UI value. Before the wired read succeeds nothing counts as changed.
+                if (_readEthInterfaceList == null || _isEthInterfaceActive.Equals(_readEthInterfaceList[0].interface_active))
                 {
                     _isChanged &= ~EnumIsChanged.EthSwitchOn;
                 }
@@ -397,7 +397,7 @@ namespace Selmetra.PQSetup.ViewModels
                     () => { return _dhcpActive == value; },
                     () => { _dhcpActive = value; },
                     "DhcpActive");
-                if (_dhcpActive == _readEthInterfaceList[0].network_config.dhcp)
+                if (_readEthInterfaceList == null || _dhcpActive == _readEthInterfaceList[0].network_config.dhcp)
                 {
                     _isChanged &= ~EnumIsChanged.EthDhcp;
                 }
@@ -427,7 +427,7 @@ namespace Selmetra.PQSetup.ViewModels
                     () => { return _ethNetworkIpConfig.ip == value; },
                     () => { _ethNetworkIpConfig.ip = value; },
                     "EthIpAddress");
-                if (_ethNetworkIpConfig.ip.Equals(_readEthInterfaceList[0].network_config.ip_config.ip))
+                if (_readEthInterfaceList == null || _ethNetworkIpConfig.ip.Equals(_readEthInterfaceList[0].network_config.ip_config.ip))
                 {
                     _isChanged &= ~EnumIsChanged.EthIP;
                 }
@@ -447,7 +447,7 @@ namespace Selmetra.PQSetup.ViewModels
                     () => { return _ethNetworkIpConfig.subnetmask == value; },
                     () => { _ethNetworkIpConfig.subnetmask = value; },
                     "EthSubnetMask");
-                if (_ethNetworkIpConfig.subnetmask.Equals(_readEthInterfaceList[0].network_config.ip_config.subnetmask))
+                if (_readEthInterfaceList == null || _ethNetworkIpConfig.subnetmask.Equals(_readEthInterfaceList[0].network_config.ip_config.subnetmask))
                 {
                     _isChanged &= ~EnumIsChanged.EthMask;
                 }
@@ -467,7 +467,7 @@ namespace Selmetra.PQSetup.ViewModels
                     () => { return _ethNetworkIpConfig.default_route == value; },
                     () => { _ethNetworkIpConfig.default_route = value; },
                     "EthGateway");
-                if (_ethNetworkIpConfig.default_route.Equals(_readEthInterfaceList[0].network_config.ip_config.default_route))
+                if (_readEthInterfaceList == null || _ethNetworkIpConfig.default_route.Equals(_readEthInterfaceList[0].network_config.ip_config.default_route))
                 {
                     _isChanged &= ~EnumIsChanged.EthGateway;
                 }
@@ -490,7 +490,7 @@ namespace Selmetra.PQSetup.ViewModels
                     "EthDns");
                 // The DNS list counts as changed when any typed entry is missing from the device
                 // list or the number of entries differs. Order does not matter.
-                if (isDnsListChanged() == true)
+                if (_readEthInterfaceList != null && isDnsListChanged() == true)
                 {
                     _isChanged |= EnumIsChanged.EthDns;
                 }
@@ -1265,6 +1265,8 @@ namespace Selmetra.PQSetup.ViewModels
                     foreach (NetworkWirelessInterface wifiInterface in wifiInterfaceList)
                     {
                         _wifiInterface = wifiInterface;
+                        if (_wifiStationClientList != null && _wifiStationClientList.Count > 0 && _wifiStationClientList[0].connected)
+                            break;
                         _wlanIpConfig = wifiInterfaceList[0].network_config.ip_config; //IF there will be more AP interfaces than one, this section must be updated! - we read just seting for device w/o FC configurated
                         if (_wlanIpConfig.ip.Length > 6)
                         {
