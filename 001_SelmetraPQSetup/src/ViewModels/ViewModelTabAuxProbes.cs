@@ -513,8 +513,8 @@ namespace Selmetra.PQSetup.ViewModels
 		}
 
 		/// <summary>
-		/// This lists the wireless FC probes the device has found. The GUI is rebuilt only when at
-		/// least one is reported, so an empty list keeps the previous combo box contents.
+		/// This lists the wireless FC probes the device has found. The GUI is rebuilt whenever a
+		/// list is read, including an empty one.
 		/// </summary>
 		private async void getAuxFcProbes()
 		{
@@ -530,7 +530,7 @@ namespace Selmetra.PQSetup.ViewModels
 				if (result.Success)
 				{
 					_readAuxFcProbeList = System.Text.Json.JsonSerializer.Deserialize<AuxFcProbeList>(result.ReturnedContent, Models.RestApi.JsonDeserializeOptions.Options);
-					if (_readAuxFcProbeList != null && _readAuxFcProbeList.aux_fc_probes.Count > 0)
+					if (_readAuxFcProbeList != null)
 					{
 						// The rebuild replaces every selected item, so each channel must ignore
 						// the one selection change that this causes.
