@@ -92,7 +92,8 @@ namespace Selmetra.PQSetup.ViewModels
       RVC = 0X8,
       WaveformDev = 0X10,
       InrushCurrent = 0X20,
-      MSV = 0X40
+      MSV = 0X40,
+      MSV_Trigger = 0X80
     }
     private EnumIsInvalid _isInvalid;
 
@@ -465,17 +466,16 @@ namespace Selmetra.PQSetup.ViewModels
           }
           break;
 
-        // This shares the MSV invalid bit with the mains-signalling limit field, so whichever of
-        // the two is validated last decides the bit.
+        // This has its own invalid bit, separate from the mains-signalling limit field.
         case "IsMainsSignallingTriggerEnabled":
           if (CommonProperties.IsMsvEventEnabled && !CommonProperties.IsMsvFreqConfigured)
           {
             error = LocalizationProvider.GetString("ERR_MsvFreqNotConfigured");
-            _isInvalid = _isInvalid | EnumIsInvalid.MSV;
+            _isInvalid = _isInvalid | EnumIsInvalid.MSV_Trigger;
           }
           else
           {
-            _isInvalid = _isInvalid & ~EnumIsInvalid.MSV;
+            _isInvalid = _isInvalid & ~EnumIsInvalid.MSV_Trigger;
           }
           break;
 
@@ -1303,8 +1303,8 @@ namespace Selmetra.PQSetup.ViewModels
       if (_readEventsConfig.dsi != null)
       {
         _readEventDsiConfig = _readEventsConfig.dsi;
-        updateDsiEventUI();
         IsVisibleDSI = true;
+        updateDsiEventUI();
       }
       else
       {
