@@ -1984,7 +1984,7 @@ namespace Selmetra.PQSetup.ViewModels
                         // Harmonics is only reported as supported, with its value nulled, when
                         // this view does not offer it. That way the device does not get a value it
                         // did not ask for.
-                        sessionConfig.store_3s_harmonics.supported = _readSessionConfig.store_3s_harmonics.supported;
+                        sessionConfig.store_3s_harmonics.supported = _readSessionConfig.store_3s_harmonics != null && _readSessionConfig.store_3s_harmonics.supported;
                         sessionConfig.store_3s_harmonics.value = null;
                     }
 
