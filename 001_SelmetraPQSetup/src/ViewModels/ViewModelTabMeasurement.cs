@@ -1653,6 +1653,7 @@ namespace Selmetra.PQSetup.ViewModels
                     {
                         isRetryRequired = false;
                         CommonProperties.ActualNominalVoltage = tmpNomVolts.nominal_voltage.value;
+                        _readNominalVoltage.nominal_voltage.value = tmpNomVolts.nominal_voltage.value;
                     }
                     else
                     {
