@@ -197,7 +197,7 @@ namespace Selmetra.PQSetup.ViewModels
                     break;
 
                 case nameof(SlaveID):
-                    if (_readModbusConfig != null && IsEnabled_RtuSettings)
+                    if (_readModbusConfig != null && IsEnabled_SlaveID)
                     {
                         validationMessage = Validate.IntTxtField(_slaveID, _readModbusConfig.slave_id.range.min, _readModbusConfig.slave_id.range.max);
                         if (string.IsNullOrEmpty(validationMessage)) _isInvalid &= ~EnumIsInvalid.SlaveID;
@@ -316,7 +316,19 @@ namespace Selmetra.PQSetup.ViewModels
         public bool IsTcpOn
         {
             get => _isTcpOn;
-            set { SetProperty(() => _isTcpOn == value, () => _isTcpOn = value); IsEnabled_TcpSettings = _isTcpOn; }
+            set
+            {
+                SetProperty(() => _isTcpOn == value, () => _isTcpOn = value); IsEnabled_TcpSettings = _isTcpOn;
+                if (_readModbusConfig.tcp_enable != null)
+                {
+                    if (_readModbusConfig.tcp_enable.value.HasValue && _readModbusConfig.tcp_enable.value.Value.Equals(_isTcpOn))
+                    {
+                        _isChanged &= ~EnumIsChanged.TcpOnOff;
+                    }
+                    else _isChanged |= EnumIsChanged.TcpOnOff;
+                    RaisePropertyChanged(nameof(ApplyButton_IsEnabled));
+                }
+            }
         }
         public bool IsEnabled_TcpSettings { get => _isEnabledTcpSettings; set => SetProperty(() => _isEnabledTcpSettings == value, () => _isEnabledTcpSettings = value); }
         public string TcpPort
@@ -577,10 +589,10 @@ namespace Selmetra.PQSetup.ViewModels
         private void updateModbusProtocolConfigGUI()
         {
             // IsModbusOn is set first because its setter sets the group enable states and TCP.
-            // IsTcpOn is then set again to match it.
+            // IsTcpOn is then set again from the device value, or to match it if none is reported.
             if (_readModbusConfig.modbus_enable != null && _readModbusConfig.modbus_enable.value.HasValue) IsModbusOn = _readModbusConfig.modbus_enable.value.Value; else IsModbusOn = false;
             if (_readModbusConfig.slave_id != null) SlaveID = _readModbusConfig.slave_id.value.ToString(); else SlaveID = string.Empty;
-            IsTcpOn = IsModbusOn;
+            if (_readModbusConfig.tcp_enable != null && _readModbusConfig.tcp_enable.value.HasValue) IsTcpOn = _readModbusConfig.tcp_enable.value.Value; else IsTcpOn = IsModbusOn;
             if (_readModbusConfig.tcp_port != null) TcpPort = _readModbusConfig.tcp_port.value.ToString(); else TcpPort = string.Empty;
             if (_readModbusConfig.rtu_enable != null && _readModbusConfig.rtu_enable.value.HasValue) IsRtuOn = _readModbusConfig.rtu_enable.value.Value; else IsRtuOn = false;
             if (_readModbusConfig.rtu_device != null) RtuDevicePath = _readModbusConfig.rtu_device.value; else RtuDevicePath = string.Empty;
