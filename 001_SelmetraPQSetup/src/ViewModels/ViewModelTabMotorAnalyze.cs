@@ -1624,8 +1624,11 @@ namespace Selmetra.PQSetup.ViewModels
         /// </summary>
         private void updateMotorLimitsGUI()
         {
-            // Goes through the property setters, so each changed bit is recomputed against the new
-            // baseline and clears.
+            // The limit bits are cleared first, since the setters skip text that is already equal;
+            // any field whose text differs is then recomputed against the new baseline.
+            _isChanged &= ~(EnumIsChanged.LimitMechPower | EnumIsChanged.LimitMechTorque | EnumIsChanged.LimitMechSpeed
+                            | EnumIsChanged.LimitElectricalPower | EnumIsChanged.LimitElectricalPF
+                            | EnumIsChanged.LimitElectricalUbalDerating | EnumIsChanged.LimitElectricalHarmDerating);
             MechanicalPowerLimitPercStr = _readMotorLimits.mechanical_power.value.ToString();
             MechanicalTorqueLimitPercStr = _readMotorLimits.mechanical_torque.value.ToString();
             MechanicalSpeedLimitPercStr = _readMotorLimits.mechanical_speed.value.ToString();
@@ -1633,6 +1636,7 @@ namespace Selmetra.PQSetup.ViewModels
             ElectricalPFLimitPercStr = _readMotorLimits.electrical_pf.value.ToString();
             ElectricalUbalDeratingLimitPercStr = _readMotorLimits.electrical_unbalance_derating.value.ToString();
             ElectricalHarmDeratingLimitPercStr = _readMotorLimits.electrical_harmonics_derating.value.ToString();
+            RaisePropertyChanged("ApplyButton_IsEnabled");
         }
 
         /// <summary>
@@ -1640,14 +1644,18 @@ namespace Selmetra.PQSetup.ViewModels
         /// </summary>
         private void updateMotorNameplateGUI()
         {
-            // Setters assign the read values, which clears each changed bit. Amps and similar
-            // fields go through a format-and-parse round trip at two decimals, so a value with
-            // more decimals stays marked changed.
+            // The bits of the typed fields are cleared first, since the setters skip equal values;
+            // setters that do run recompute their bit. Amps and similar fields go through a
+            // format-and-parse round trip at two decimals, so a value with more decimals may stay
+            // marked changed.
+            _isChanged &= ~(EnumIsChanged.RatedVoltage | EnumIsChanged.RatedAmprs | EnumIsChanged.RatedPower
+                            | EnumIsChanged.RatedEfficiency | EnumIsChanged.RatedPF | EnumIsChanged.RatedSF
+                            | EnumIsChanged.RatedRPM | EnumIsChanged.Vfd);
             RatedVoltageStr = _readMotorNameplate.rated_voltage.value.ToString();
             RatedAmpsStr = _readMotorNameplate.rated_amps.value.ToString(_floatFormatString, _currentCulture);
             // Set directly because RatedPowerStr's setter would treat the watt value as horsepower
-            // when imperial units are selected. As a result the RatedPower changed bit is not
-            // recomputed here.
+            // when imperial units are selected. The RatedPower changed bit is therefore cleared
+            // with the others above.
             _ratedPower = _readMotorNameplate.rated_power.value;
             RaisePropertyChanged(nameof(RatedPowerStr));
             RatedEfficiencyStr = _readMotorNameplate.rated_efficiency.value.ToString(_floatFormatString, _currentCulture);
@@ -1704,6 +1712,7 @@ namespace Selmetra.PQSetup.ViewModels
 
             // Ranges may change with each read, so the labels are refreshed last.
             updateRangeLabels();
+            RaisePropertyChanged("ApplyButton_IsEnabled");
         }
 
         private void updateRangeLabels()
