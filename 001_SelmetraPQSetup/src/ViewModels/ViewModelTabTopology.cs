@@ -334,7 +334,8 @@ namespace Selmetra.PQSetup.ViewModels
 
                 if (content.Success)
                 {
-                    _readMeasurementConfiguration = System.Text.Json.JsonSerializer.Deserialize<ConfMeasurement>(content.ReturnedContent, JsonDeserializeOptions.Options);
+                    var _readConfiguration = System.Text.Json.JsonSerializer.Deserialize<ConfMeasurement>(content.ReturnedContent, JsonDeserializeOptions.Options);
+                    _readMeasurementConfiguration = null;
 
                     #region Select Study Type
                     // selecciona el tipo de estudio recibido
@@ -342,11 +343,11 @@ namespace Selmetra.PQSetup.ViewModels
                     {
                         // Matches by enum name text against the instrument's string value; if no
                         // key matches, the previous selection is kept unchanged.
-                        if (_studyType.Key.ToString().Equals(_readMeasurementConfiguration.study_type.value))
+                        if (_studyType.Key.ToString().Equals(_readConfiguration.study_type.value))
                         {
                             // Assigning through the property setter, not the field, runs
-                            // SaveTabData; because _readMeasurementConfiguration was just replaced
-                            // by this same reading, the keys match and no PUT goes back to the
+                            // SaveTabData; _readMeasurementConfiguration stays null until both
+                            // selections are made from this reading, so no PUT goes back to the
                             // instrument.
                             Property_SelectedStudyType = _studyType;
                         }
@@ -357,12 +358,13 @@ namespace Selmetra.PQSetup.ViewModels
                     // selecciona el tipo de topología recibido
                     foreach (var _topologyType in Property_TopologyConfiguration.TopologyCollection)
                     {
-                        if (_topologyType.Key.ToString().Equals(_readMeasurementConfiguration.topology.value))
+                        if (_topologyType.Key.ToString().Equals(_readConfiguration.topology.value))
                         {
                             Property_SelectedTopologyType = _topologyType;
                         }
                     }
                     #endregion
+                    _readMeasurementConfiguration = _readConfiguration;
                 }
                 else
                 {
@@ -418,7 +420,7 @@ namespace Selmetra.PQSetup.ViewModels
                     {
                         // Keeps the cached reading in step with the instrument so later
                         // SaveTabData calls do not resend the same value.
-                        _readMeasurementConfiguration.study_type.value = _selectedStudyType.Key.ToString();
+                        _readMeasurementConfiguration.study_type.value = _confStudyType.study_type.value;
                         // Signals the shared properties that the study type changed on the
                         // instrument; only the study type path raises this flag.
                         CommonProperties.ChangedStudyType = true;
@@ -460,7 +462,7 @@ namespace Selmetra.PQSetup.ViewModels
 
 					if (content.Success)
 					{
-						_readMeasurementConfiguration.topology.value = _selectedTopologyType.Key.ToString();
+						_readMeasurementConfiguration.topology.value = _confTopology.topology.value;
 						break;
 					}
 					else if (!Messages.Show(System.Text.Json.JsonSerializer.Deserialize<ErrorMessage>(content.ReturnedContent, JsonDeserializeOptions.Options), "WCAP_SetTopology", true, content.FormatedJsonReturnedContent))
