@@ -589,7 +589,7 @@ namespace Selmetra.PQSetup.Views.ConnectionView
                     {
                         double y0 = data.LineSeries.Points[n - i - 1].Y;
                         double y1 = data.LineSeries.Points[n - i].Y;
-                        return y0 + (y1 - y0) * (x - x1) / (x0 - x1);
+                        return y1 + (y0 - y1) * (x - x1) / (x0 - x1);
                     }
                 }
             }
