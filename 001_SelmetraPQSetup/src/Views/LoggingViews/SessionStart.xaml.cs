@@ -524,7 +524,7 @@ namespace Selmetra.PQSetup.Views.LoggingViews
                 int.TryParse(nextParts[1], out nMinutes);
 
                 // Compares the part after the colon with 13, not 60.
-                if(nMinutes<13) 
+                if(nMinutes<13 && nextParts[1].All(char.IsDigit))
                 {
                     return false;
                 }
@@ -537,7 +537,7 @@ namespace Selmetra.PQSetup.Views.LoggingViews
                 int nMinutes;
                 int.TryParse(nextParts[2], out nMinutes);
 
-                if (nHours < 13 && nMinutes < 60) 
+                if (nHours < 13 && nMinutes < 60 && nextParts[1].All(char.IsDigit) && nextParts[2].All(char.IsDigit))
                 {
                     return false;
                 }
