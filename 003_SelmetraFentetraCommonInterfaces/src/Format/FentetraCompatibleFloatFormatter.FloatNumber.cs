@@ -157,7 +157,7 @@ internal class FloatNumber
         {
             builder.Append(Exponent);
             // Exponent is written with at least two digits, e.g. e-05 or e12.
-            builder.Append(exponent.Value.ToString("D2"));
+            builder.Append(exponent.Value.ToString("D2", InvariantCulture));
         }
 
         return builder.ToString();
