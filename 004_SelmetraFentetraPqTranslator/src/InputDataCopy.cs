@@ -56,7 +56,7 @@ namespace Selmetra.Fentetra.PqTranslator
           CancellationTokenSource timeoutMonitorStopper = new CancellationTokenSource();
           // Checks once per second, so a hung read is caught between readTimeout and roughly one
           // second later.
-          Task timeoutMonitor = new Task(async () =>
+          Task<Task> timeoutMonitor = new Task<Task>(async () =>
           {
             while (!timeoutMonitorStopper.IsCancellationRequested)
             {
@@ -68,7 +68,14 @@ namespace Selmetra.Fentetra.PqTranslator
                 thread.Abort();
                 break;
               }
-              await Task.Delay(1000, cancellationToken);
+              try
+              {
+                await Task.Delay(1000, timeoutMonitorStopper.Token);
+              }
+              catch (OperationCanceledException)
+              {
+                break;
+              }
             }
           });
           timeoutMonitor.Start();
@@ -114,7 +121,7 @@ namespace Selmetra.Fentetra.PqTranslator
             // Stop the monitor and wait for it before the thread ends, so it can no longer abort
             // the thread or overwrite loopError.
             timeoutMonitorStopper.Cancel();
-            timeoutMonitor.Wait();
+            timeoutMonitor.Unwrap().Wait();
           }
         });
         
