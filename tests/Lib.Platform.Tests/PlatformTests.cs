@@ -71,6 +71,9 @@ public class PlatformTests
     {
         Assert.Equal(new uint[] { 1, uint.MaxValue }, (uint[])new[] { 1, -1 }.ChangeType(typeof(uint[])));
         Assert.Throws<NotSupportedException>(() => new[] { "x" }.ChangeType(typeof(DateTime[])));
+        Assert.Equal(new long[] { 1, -1 }, (long[])new[] { 1, -1 }.ChangeType(typeof(long[])));
+        Assert.Equal(new[] { DayOfWeek.Monday }, (DayOfWeek[])new[] { 1 }.ChangeType(typeof(DayOfWeek[])));
+        Assert.Equal(4, ((List<int>[])new[] { 4 }.ChangeType(typeof(List<int>[])))[0].Capacity);
         var big = BigEndianBitConverter.GetBytes(new ushort[] { 0x0102 });
         Assert.Equal(new byte[] { 1, 2 }, big);
         Assert.Equal(new ushort[] { 0x0201 }, LittleEndianBitConverter.ToUInt16Array(big));

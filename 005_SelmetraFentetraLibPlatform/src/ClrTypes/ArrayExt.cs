@@ -166,6 +166,7 @@ public static class ArrayExt
         if (srcType == typeof(short) && dstType == typeof(ushort)) return (ushort)(short)srcValue;
         if (srcType == typeof(ushort) && dstType == typeof(short)) return (short)(ushort)srcValue;
         if (srcType == typeof(long) && dstType == typeof(uint)) return (uint)(long)srcValue;
+        if (srcType.IsPrimitive && dstType.IsPrimitive) return Convert.ChangeType(srcValue, dstType);
 
         throw new NotSupportedException($"don't know how to convert {srcType} to {dstType}");
     }
@@ -190,19 +191,26 @@ public static class ArrayExt
 
     private static Array ConvertEnum(Array sourceArray, Type destinationType)
     {
-        if (sourceArray is long[] souceArrayTypeLong) return Array.ConvertAll(souceArrayTypeLong, value => Enum.ToObject(destinationType, value));
-        if (sourceArray is int[] souceArrayTypeInt) return Array.ConvertAll(souceArrayTypeInt, value => Enum.ToObject(destinationType, value));
-        if (sourceArray is short[] sourceArrayTypeShort) return Array.ConvertAll(sourceArrayTypeShort, value => Enum.ToObject(destinationType, value));
+        if (sourceArray is long[] souceArrayTypeLong) return ToTypedArray(Array.ConvertAll(souceArrayTypeLong, value => Enum.ToObject(destinationType, value)), destinationType);
+        if (sourceArray is int[] souceArrayTypeInt) return ToTypedArray(Array.ConvertAll(souceArrayTypeInt, value => Enum.ToObject(destinationType, value)), destinationType);
+        if (sourceArray is short[] sourceArrayTypeShort) return ToTypedArray(Array.ConvertAll(sourceArrayTypeShort, value => Enum.ToObject(destinationType, value)), destinationType);
         throw new NotImplementedException($"Don't know how to convert from {sourceArray} to {destinationType}");
     }
 
     private static Array ConvertClass(Array sourceArray, Type destinationType)
     {
         // Calls a constructor of the target class that takes the single numeric value.
-        if (sourceArray is long[] souceArrayTypeLong) return Array.ConvertAll(souceArrayTypeLong, value => Activator.CreateInstance(destinationType, value));
-        if (sourceArray is int[] souceArrayTypeInt) return Array.ConvertAll(souceArrayTypeInt, value => Activator.CreateInstance(destinationType, value));
-        if (sourceArray is short[] sourceArrayTypeShort) return Array.ConvertAll(sourceArrayTypeShort, value => Activator.CreateInstance(destinationType, value));
+        if (sourceArray is long[] souceArrayTypeLong) return ToTypedArray(Array.ConvertAll(souceArrayTypeLong, value => Activator.CreateInstance(destinationType, value)), destinationType);
+        if (sourceArray is int[] souceArrayTypeInt) return ToTypedArray(Array.ConvertAll(souceArrayTypeInt, value => Activator.CreateInstance(destinationType, value)), destinationType);
+        if (sourceArray is short[] sourceArrayTypeShort) return ToTypedArray(Array.ConvertAll(sourceArrayTypeShort, value => Activator.CreateInstance(destinationType, value)), destinationType);
         throw new NotImplementedException($"Don't know how to convert from {sourceArray} to {destinationType}");
+    }
+
+    private static Array ToTypedArray(object?[] values, Type elementType)
+    {
+        var result = Array.CreateInstance(elementType, values.Length);
+        Array.Copy(values, result, values.Length);
+        return result;
     }
 
     public static Array SubArray(this Array array, int sourceIndex, int count)
