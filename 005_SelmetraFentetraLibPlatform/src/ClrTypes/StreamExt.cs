@@ -68,6 +68,8 @@ namespace Selmetra.Fentetra.Lib.Platform.ClrTypes {
             if( !task.IsCompleted ) {
                 throw new TimeoutException();
             }
+
+            await task;
         }
 
 
