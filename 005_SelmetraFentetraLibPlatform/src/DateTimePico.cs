@@ -18,8 +18,9 @@ public class DateTimePico : IEquatable<DateTimePico>
     public DateTimePico(DateTime dateTime, long picoOffset = 0)
     {
         // Example: 2,500,000 ps moves the DateTime on by 2 µs and leaves 500,000 ps. A negative
-        // offset leaves a negative remainder, because integer division truncates toward zero.
+        // offset borrows one more microsecond, so the remainder is never negative.
         var microOffset = picoOffset / PicosPerMicro;
+        if (picoOffset % PicosPerMicro < 0) microOffset--;
         // The microsecond part is cast to int, so an offset beyond about 2^31 µs overflows.
         DateTime = dateTime.AddMicroseconds((int)microOffset);
         PicoOffset = picoOffset - (microOffset * PicosPerMicro);
@@ -31,8 +32,9 @@ public class DateTimePico : IEquatable<DateTimePico>
     {
         // Picoseconds within the second. Milliseconds, microseconds and the offset add up to 12
         // digits.
-        var localPicos = DateTime.Microsecond() * PicosPerMicro + DateTime.Millisecond * PicosPerMilli + PicoOffset;
-        var d = DateTime;
+        var subMicroPicos = DateTime.Ticks % 10 * 100000 + PicoOffset;
+        var d = DateTime.AddTicks(subMicroPicos / PicosPerMicro * 10 - DateTime.Ticks % 10);
+        var localPicos = d.Microsecond() * PicosPerMicro + d.Millisecond * PicosPerMilli + subMicroPicos % PicosPerMicro;
         return $"{d.Year:D4}-{d.Month:D2}-{d.Day:D2}T{d.Hour:D2}:{d.Minute:D2}:{d.Second:D2}.{localPicos:D12}";
     }
 
