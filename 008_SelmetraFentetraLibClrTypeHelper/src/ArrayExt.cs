@@ -140,6 +140,11 @@ public static class ArrayExt
             return (uint)(long)srcValue;
         }
 
+        if (srcType.IsPrimitive && dstType.IsPrimitive)
+        {
+            return Convert.ChangeType(srcValue, dstType);
+        }
+
         throw new NotSupportedException($"don't know how to convert {srcType} to {dstType}");
     }
 
@@ -169,20 +174,20 @@ public static class ArrayExt
 
             // Enum.ToObject accepts values with no named member, so undefined codes pass through
             // unchanged.
-            return Array.ConvertAll(src01,
-                value => Enum.ToObject(destinationType, value));
+            return ToTypedArray(Array.ConvertAll(src01,
+                value => Enum.ToObject(destinationType, value)), destinationType);
         }
 
         if (sourceArray is int[] src02)
         {
-            return Array.ConvertAll(src02,
-                value => Enum.ToObject(destinationType, value));
+            return ToTypedArray(Array.ConvertAll(src02,
+                value => Enum.ToObject(destinationType, value)), destinationType);
         }
 
         if (sourceArray is short[] src03)
         {
-            return Array.ConvertAll(src03,
-                value => Enum.ToObject(destinationType, value));
+            return ToTypedArray(Array.ConvertAll(src03,
+                value => Enum.ToObject(destinationType, value)), destinationType);
         }
 
         throw new NotImplementedException(
@@ -193,26 +198,33 @@ public static class ArrayExt
     {
         if (sourceArray is long[] src01)
         {
-            return Array.ConvertAll(src01,
-                value => Activator.CreateInstance(destinationType, value));
+            return ToTypedArray(Array.ConvertAll(src01,
+                value => Activator.CreateInstance(destinationType, value)), destinationType);
         }
 
         if (sourceArray is int[] src02)
         {
-            return Array.ConvertAll(src02,
-                value => Activator.CreateInstance(destinationType, value));
+            return ToTypedArray(Array.ConvertAll(src02,
+                value => Activator.CreateInstance(destinationType, value)), destinationType);
         }
 
         if (sourceArray is short[] src03)
         {
-            return Array.ConvertAll(src03,
-                value => Activator.CreateInstance(destinationType, value));
+            return ToTypedArray(Array.ConvertAll(src03,
+                value => Activator.CreateInstance(destinationType, value)), destinationType);
         }
 
         throw new NotImplementedException(
             $"Don't know how to convert from {sourceArray} to {destinationType}");
     }
 
+
+    private static Array ToTypedArray(object[] values, Type elementType)
+    {
+        var result = Array.CreateInstance(elementType, values.Length);
+        Array.Copy(values, result, values.Length);
+        return result;
+    }
 
     /// <summary>
     /// Each source and destination pair may be registered only once; a second Add for the same pair

@@ -13,6 +13,9 @@ public class ClrTypeHelperTests
         Assert.Equal(ticks, dates[0].Ticks);
         var jagged = (ushort[][])new[] { new short[] { -1, 2 } }.ChangeType(typeof(ushort[][]));
         Assert.Equal(new ushort[] { 65535, 2 }, jagged[0]);
+        Assert.Equal(new long[] { 1, -1 }, (long[])new[] { 1, -1 }.ChangeType(typeof(long[])));
+        Assert.Equal(new[] { DayOfWeek.Monday }, (DayOfWeek[])new[] { 1 }.ChangeType(typeof(DayOfWeek[])));
+        Assert.Equal(4, ((List<int>[])new[] { 4 }.ChangeType(typeof(List<int>[])))[0].Capacity);
         Assert.Equal(typeof(short), new[] { new short[1] }.GetElementType2D());
         Assert.Equal(new[] { 2, 3 }, (int[])new[] { 1, 2, 3, 4 }.SubArray(1, 2));
     }
