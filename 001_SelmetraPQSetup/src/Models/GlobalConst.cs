@@ -120,7 +120,7 @@ namespace Selmetra.PQSetup.Models
         /// <summary>
         /// Outer index picks the label style, inner index the channel, with neutral last.
         /// </summary>
-        public static readonly string[][] phaseLabelWhy = { new string[] {@"L1", @"L2", @"L3", @"N" }, new string[] {@"A", @"B", @"C", @"N" } };
+        public static readonly string[][] phaseLabelWye = { new string[] {@"L1", @"L2", @"L3", @"N" }, new string[] {@"A", @"B", @"C", @"N" } };
         public static readonly string[][] phaseLabelDelta = { new string[] {@"L12", @"L23", @"L31", @"N" }, new string[] {@"AB", @"BC", @"CA", @"N" } };
         /// <summary>
         /// Ordered from largest to smallest prefix, with the empty entry for no prefix in the

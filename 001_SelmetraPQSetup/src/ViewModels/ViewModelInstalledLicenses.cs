@@ -12,7 +12,7 @@ namespace Selmetra.PQSetup.ViewModels
     {
         string _text;
 
-        #region MVVM Constructorfluk
+        #region MVVM Constructor
         /// <summary>
         /// Constructor
         /// </summary>
@@ -33,7 +33,7 @@ namespace Selmetra.PQSetup.ViewModels
                 _text = LocalizationProvider.GetString("VIEW5_31");     // at the moment there is no license installed.
             }
         }
-        #endregion MVVM Constructorfluk
+        #endregion MVVM Constructor
 
         #region Properties
 

@@ -950,8 +950,8 @@ namespace Selmetra.PQSetup.ViewModels
 			{
 				// The "s" format has no offset part. The appended "Z" marks the value as UTC,
 				// because it is taken from UtcNow and not from local time.
-				var evidenceDateTime = new DeviceDateTime() { time = DateTime.UtcNow.ToString("s") + "Z" };
-				var jsonBody = JsonSerializer.Serialize(evidenceDateTime);
+				var currentDateTime = new DeviceDateTime() { time = DateTime.UtcNow.ToString("s") + "Z" };
+				var jsonBody = JsonSerializer.Serialize(currentDateTime);
 				var taskSyncDateTime = _connection.SendCommand("device/date_time", ENUM_HttpMethod.PUT, jsonBody);
 				await taskSyncDateTime;
 				ConnectionCommandResult commandResultDeviceInfo = taskSyncDateTime.Result;
@@ -1387,11 +1387,11 @@ namespace Selmetra.PQSetup.ViewModels
 			{
 				string fileName = (string)e.Argument;
 
-				var discrCurStatusTask = Task.Run(() => _connection.UploadFileWithProgress("firmware_update", ENUM_HttpMethod.POST, fileName, AppGlobalSettings.AppRegistryEntries.ConnectionTimeOutUpdateFW, updateProgressBar));
+				var uploadTask = Task.Run(() => _connection.UploadFileWithProgress("firmware_update", ENUM_HttpMethod.POST, fileName, AppGlobalSettings.AppRegistryEntries.ConnectionTimeOutUpdateFW, updateProgressBar));
 
-				discrCurStatusTask.Wait(AppGlobalSettings.AppRegistryEntries.ConnectionTimeOutUpdateFW);
+				uploadTask.Wait(AppGlobalSettings.AppRegistryEntries.ConnectionTimeOutUpdateFW);
 
-				e.Result = discrCurStatusTask.Result;
+				e.Result = uploadTask.Result;
 			}
 			catch (Exception ex)
 			{

@@ -613,7 +613,7 @@ namespace Selmetra.PQSetup.ViewModels
             #endregion
 
             // The input label always uses the wye label set, whatever the topology.
-            CommonProperties.Property_InputLabel = GlobalConst.phaseLabelWhy[(int)_phaseIndentification]; ;  // etiqueta del input de voltage segun topologia
+            CommonProperties.Property_InputLabel = GlobalConst.phaseLabelWye[(int)_phaseIndentification]; ;  // etiqueta del input de voltage segun topologia
 
             #region Asignación de etiqueta PhaseLabel 
             switch (Property_TopologyConfiguration.SelectedTopology)
@@ -637,14 +637,14 @@ namespace Selmetra.PQSetup.ViewModels
                 case ENUM_TopologyConf.split_single_phase:
                 case ENUM_TopologyConf.wye:
                 case ENUM_TopologyConf.wye_balanced:
-                    CommonProperties.Property_PhaseLabel = GlobalConst.phaseLabelWhy[(int)_phaseIndentification];
+                    CommonProperties.Property_PhaseLabel = GlobalConst.phaseLabelWye[(int)_phaseIndentification];
                     CommonProperties.VisivilityShowVoltagePhasors = Visibility.Hidden;
                     break;
             }
             #endregion
 
             // dependiendo de la topología asigna el PhaseLabel disponible para Amps
-            CommonProperties.AmpsPhaseLabel = GlobalConst.phaseLabelWhy[(int)_phaseIndentification]; ;
+            CommonProperties.AmpsPhaseLabel = GlobalConst.phaseLabelWye[(int)_phaseIndentification]; ;
 
             CommonProperties.BackgroundColorPhase1 = _diagram.BackgroundColorPhase1;
             CommonProperties.BackgroundColorPhase2 = _diagram.BackgroundColorPhase2;
