@@ -230,7 +230,7 @@ namespace Selmetra.PQSetup.Models
             } //end if
             if (iincrementY.Equals(0))
             {
-                istartYTick = ((2147483646) * Math.Sign(Ymin));//ET-343
+                istartYTick = ((2147483646) * Math.Sign(Ymin));
                 iendYTick = istartYTick;
             }
             else

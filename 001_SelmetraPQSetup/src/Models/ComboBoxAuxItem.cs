@@ -9,14 +9,14 @@ namespace Selmetra.PQSetup.Models
         private string _displayItem;
         private string _type;
         private string _name;
-        private string _address;//ET-501
+        private string _address;
 
         public ComboBoxAuxItem(string displayItem, string type, string name, string address = null)
         {
             this._displayItem = displayItem;
             this._type = type;
             this._name = name;
-            this._address = address; //ET-501
+            this._address = address;
         }
 
         public string DisplayItem
@@ -37,7 +37,7 @@ namespace Selmetra.PQSetup.Models
             set { this._name = value; }
         }
 
-        public string address //ET-501
+        public string address
         {
             get { return this._address; }
             set { this._address = value; }

@@ -89,7 +89,7 @@ namespace Selmetra.PQSetup.Views.ConnectionView
         private void chartCanvas_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             // ONLY IF DATA SOURCE EXIST …
-            if ((DataSource != null) && _isDrawAllowed) // issue #110 fix
+            if ((DataSource != null) && _isDrawAllowed)
             {
                 // clear data and children list
                 _circles.Clear();
