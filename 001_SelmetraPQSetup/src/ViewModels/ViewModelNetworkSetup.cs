@@ -1132,7 +1132,7 @@ namespace Selmetra.PQSetup.ViewModels
                 wifiStationClientList[0].interface_active = isWifiStationClientInterfaceActive;
                 // Serialized with default options, so property names are written as declared in
                 // the model.
-                string jsonStringCommand = JsonSerializer.Serialize(wifiStationClientList, (JsonSerializerOptions)null);
+                string jsonStringCommand = JsonSerializer.Serialize(wifiStationClientList);
 
                 bool tryAgain = true;
                 while (tryAgain == true)
@@ -1208,7 +1208,7 @@ namespace Selmetra.PQSetup.ViewModels
 
                 ethInterfaceList.Add(ethInterface);
 
-                string jsonStringCommand = JsonSerializer.Serialize(ethInterfaceList, (JsonSerializerOptions)null);
+                string jsonStringCommand = JsonSerializer.Serialize(ethInterfaceList);
 
                 bool tryAgain = true;
                 while (tryAgain == true)

@@ -91,7 +91,7 @@ namespace Selmetra.PQSetup.ViewModels
                 {
                     // The body holds only the codes of the checked items, serialized with default
                     // options.
-                    string jsonBody = JsonSerializer.Serialize<NotificationMessageList>(notificationMessageListToClear, (JsonSerializerOptions)null);
+                    string jsonBody = JsonSerializer.Serialize(notificationMessageListToClear);
 
                     // Send the notifications to clear, retrying while requested
                     bool retry = true;
