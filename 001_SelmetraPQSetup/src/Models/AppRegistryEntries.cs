@@ -162,7 +162,7 @@ namespace Selmetra.PQSetup.Models
 
         // Booleans are kept as DWORD 0/1, and any nonzero value counts as true. A value of another
         // registry type makes the (int) cast throw.
-        _useSecureConnection = (int)_regkeySettings.GetValue(USE_SECURE_CONNECTION_NAME, 1) != 0;
+        _useSecureConnection = (int)_regkeySettings.GetValue(USE_SECURE_CONNECTION_NAME, GlobalConst.USE_SECURE_CONNECTION) != 0;
 
         // Language, expander states and paths are persisted only through their setters;
         // SaveRegKeys does not write them.
@@ -187,29 +187,29 @@ namespace Selmetra.PQSetup.Models
 
         // These timeout and count defaults are used when a value is missing, and SaveRegKeys later
         // writes them to the registry.
-        _connectionTimeOut = (int)_regkeySettings.GetValue(CONNECTION_TIMEOUT, 20000);
+        _connectionTimeOut = (int)_regkeySettings.GetValue(CONNECTION_TIMEOUT, GlobalConst.CONNECTION_TIMEOUT);
         
-        _connectionTimeOutUpdateFW = (int)_regkeySettings.GetValue(CONNECTION_TIMEOUT_UPD_FW, 600000);
+        _connectionTimeOutUpdateFW = (int)_regkeySettings.GetValue(CONNECTION_TIMEOUT_UPD_FW, GlobalConst.CONNECTION_TIMEOUT_UPD_FW);
         
-        _connectionTimeOutUdpSocket = (int)_regkeySettings.GetValue(CONNECTION_TIMEOUT_UDP_SOCKET, 60000);
+        _connectionTimeOutUdpSocket = (int)_regkeySettings.GetValue(CONNECTION_TIMEOUT_UDP_SOCKET, GlobalConst.CONNECTION_TIMEOUT_UDP_SOCKET);
 
-        _connectionTimeOutServiceData = (int)_regkeySettings.GetValue(CONNECTION_TIMEOUT_SERV_DATA, 60000);
+        _connectionTimeOutServiceData = (int)_regkeySettings.GetValue(CONNECTION_TIMEOUT_SERV_DATA, GlobalConst.CONNECTION_TIMEOUT_SERV_DATA);
 
-        _connectionTimeOutNetConfig = (int)_regkeySettings.GetValue(CONNECTION_TIMEOUT_NET_CONFIG, 60000);
+        _connectionTimeOutNetConfig = (int)_regkeySettings.GetValue(CONNECTION_TIMEOUT_NET_CONFIG, GlobalConst.CONNECTION_TIMEOUT_NET_CONFIG);
 
-        _countTimeOutsForLostCon = (int)_regkeySettings.GetValue(COUNT_TIMEOUTS_FOR_LOST, 5);
+        _countTimeOutsForLostCon = (int)_regkeySettings.GetValue(COUNT_TIMEOUTS_FOR_LOST, GlobalConst.COUNT_TIMEOUTS_FOR_LOST);
 
-        _allowCertificateException = (int)_regkeySettings.GetValue(ALLOW_CERT_EXCEPTION, 1) != 0;
+        _allowCertificateException = (int)_regkeySettings.GetValue(ALLOW_CERT_EXCEPTION, GlobalConst.ALLOW_CERT_EXCEPTION) != 0;
 
-        _displaySiUnitsForMotorPower = (int)_regkeySettings.GetValue(MOTOR_POWER_DISPLAY_SI_UNITS, 1) != 0;
+        _displaySiUnitsForMotorPower = (int)_regkeySettings.GetValue(MOTOR_POWER_DISPLAY_SI_UNITS, GlobalConst.MOTOR_POWER_DISPLAY_SI_UNITS) != 0;
 
-        _displaySiUnitsForMotorTorque = (int)_regkeySettings.GetValue(MOTOR_TORQUE_DISPLAY_SI_UNITS, 1) != 0;
+        _displaySiUnitsForMotorTorque = (int)_regkeySettings.GetValue(MOTOR_TORQUE_DISPLAY_SI_UNITS, GlobalConst.MOTOR_TORQUE_DISPLAY_SI_UNITS) != 0;
 
-        _conVerifOnLeaveTabClearLiveChart = (int)_regkeySettings.GetValue(CONVERIF_CLEAR_LIVE_CHART, 1) != 0;
+        _conVerifOnLeaveTabClearLiveChart = (int)_regkeySettings.GetValue(CONVERIF_CLEAR_LIVE_CHART, GlobalConst.CONVERIF_CLEAR_LIVE_CHART) != 0;
 
-        _conVerifOnLeaveTabStopReading = (int)_regkeySettings.GetValue(CONVERIF_STOP_READING, 1) != 0;
+        _conVerifOnLeaveTabStopReading = (int)_regkeySettings.GetValue(CONVERIF_STOP_READING, GlobalConst.CONVERIF_STOP_READING) != 0;
 
-        _updateFwFromRemoteStorage = (int)_regkeySettings.GetValue(UPDATE_FW_FROM_REMOTE_STORAGE, 1) != 0;
+        _updateFwFromRemoteStorage = (int)_regkeySettings.GetValue(UPDATE_FW_FROM_REMOTE_STORAGE, GlobalConst.UPDATE_FW_FROM_REMOTE_STORAGE) != 0;
 
         _licenseInstallFromRemoteStorage = (int)_regkeySettings.GetValue(LICENSE_INSTALL_FROM_REMOTE_STORAGE, 0) != 0;
       }

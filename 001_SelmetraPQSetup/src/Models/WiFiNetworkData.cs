@@ -49,7 +49,7 @@ namespace Selmetra.PQSetup.Models
         {
             set
             {
-                if (value.Length < 10)
+                if (value.Length < GlobalConst.MIN_WIFI_PASSWORD_LENGTH)
                     return;
                 // Turns the SecureString into a plain string through NetworkCredential, so the
                 // stored password is not kept secure.

@@ -106,7 +106,7 @@ namespace Selmetra.PQSetup.ViewModels
             _newUserName = instrumentConfiguraton.UserName;
 
             // Upper bound the view uses for the new user name field.
-            MaxUserNameLength = 20;
+            MaxUserNameLength = GlobalConst.MAX_USERNAME_LENGTH;
             ButtonOK_Command = new RelayCommand(buttonOk);
             ButtonCancel_Command = new RelayCommand(buttonCancel);
             ViewModelAuthenticationDataContext = this;
@@ -278,7 +278,7 @@ namespace Selmetra.PQSetup.ViewModels
         {
             // Lengths outside 5 to 23 leave the previous result in place and do not refresh the OK
             // button.
-            if (securePassword.Length >= 5 && securePassword.Length <= 23)
+            if (securePassword.Length >= GlobalConst.MIN_PASSWORD_LENGTH && securePassword.Length <= GlobalConst.MAX_PASSWORD_LENGTH)
             {
                 string tmpCredentials = OldUserName + ":" + new NetworkCredential("", securePassword).Password;
                 byte[] byteCredentials = Encoding.UTF8.GetBytes(tmpCredentials);

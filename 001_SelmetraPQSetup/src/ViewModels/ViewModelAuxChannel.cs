@@ -137,7 +137,7 @@ namespace Selmetra.PQSetup.ViewModels
                         break;
                     }
                     // Probe name must be 1 to 16 characters.
-                    validationError = Validate.TextBoxLength( AuxChannel_ProbeName, 16, 1);
+                    validationError = Validate.TextBoxLength( AuxChannel_ProbeName, GlobalConst.AUX_PROBENAME_MAX_CHARS, GlobalConst.AUX_PROBENAME_MIN_CHARS);
                     if (string.IsNullOrEmpty(validationError))
                     {
                         _isInvalid &= ~EnumIsInvalid.ProbeName;
@@ -153,7 +153,7 @@ namespace Selmetra.PQSetup.ViewModels
                         break;
                     }
                     // Unit may be up to 8 characters; no minimum is passed.
-                    validationError = Validate.TextBoxLength( AuxChannel_Unit, 8);
+                    validationError = Validate.TextBoxLength( AuxChannel_Unit, GlobalConst.AUX_UNIT_MAX_CHARS);
                     if (string.IsNullOrEmpty(validationError))
                     {
                         _isInvalid &= ~EnumIsInvalid.Unit;
@@ -279,7 +279,7 @@ namespace Selmetra.PQSetup.ViewModels
                 else
                 {
                     // Placeholder shown when no live value is present.
-                    return "-.--";
+                    return GlobalConst.DashesInsteadNaN;
                 }
             }
         }
@@ -296,7 +296,7 @@ namespace Selmetra.PQSetup.ViewModels
                 }
                 else
                 {
-                    return "-.--";
+                    return GlobalConst.DashesInsteadNaN;
                 }
             }
         }

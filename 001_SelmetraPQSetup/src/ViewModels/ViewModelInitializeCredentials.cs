@@ -37,7 +37,7 @@ namespace Selmetra.PQSetup.ViewModels
         public ViewModelInitializeCredentials(ref Connection connection)
         {
             _connection = connection;
-            MaxUserNameLength = 20;
+            MaxUserNameLength = GlobalConst.MAX_USERNAME_LENGTH;
 
             ButtonOK_Command = new RelayCommand(buttonOk);
             ButtonCancel_Command = new RelayCommand(buttonCancel);

@@ -126,7 +126,7 @@ namespace Selmetra.PQSetup.ViewModels
             _networkSetup = new WiFiNetworkData("Not selected yet",_wlanIpConfig);
             // The hidden-SSID entry is compared by reference in Property_SsidCollectionSelected.
             // Keep this instance as the first item of the SSID list.
-            _hiddenSSID = new NetworkWireless() { ssid = "Hidden SSID" }; //this String//"Hidden SSID" is used for backend, don't localize it!
+            _hiddenSSID = new NetworkWireless() { ssid = GlobalConst.HIDDEN_SSID }; //this String//"Hidden SSID" is used for backend, don't localize it!
             _networkSetup.HiddenSSID = LocalizationProvider.GetString("TXT_EnterHiddenSsidHere");
 
             // Index 0 is reserved for the hidden-SSID entry. getWifiClientSsidList removes only

@@ -930,9 +930,9 @@ namespace Selmetra.PQSetup.ViewModels
                             }
                             stringValue[i] = prefixedValue.ToString("F" + readParameters[i].prefixed_precision, _cultureInfo);
                         }
-                        else if (readParameters[i].value_null.ToUpper().Equals("NAN"))
+                        else if (readParameters[i].value_null.ToUpper().Equals(GlobalConst.Text_NAN))
                         {
-                            stringValue[i] = "-.--";
+                            stringValue[i] = GlobalConst.DashesInsteadNaN;
                         }
                         else stringValue[i] = readParameters[i].value_null;
 
@@ -1103,15 +1103,15 @@ namespace Selmetra.PQSetup.ViewModels
                     double prefixedValue = (float)readParameters.value * Math.Pow(1000, -valuePrefix);
                     stringValue = prefixedValue.ToString("F" + readParameters.prefixed_precision, _cultureInfo);
                 }
-                else if (readParameters.value_null.ToUpper().Equals("NAN"))
+                else if (readParameters.value_null.ToUpper().Equals(GlobalConst.Text_NAN))
                 {
-                    stringValue = "-.--";
+                    stringValue = GlobalConst.DashesInsteadNaN;
                 }
                 else stringValue = readParameters.value_null;
             }
             else
             {
-                stringValue = "-.--";
+                stringValue = GlobalConst.DashesInsteadNaN;
             }
             switch (electricParams)
             {
@@ -1339,7 +1339,7 @@ namespace Selmetra.PQSetup.ViewModels
                 // voltage maps to 70 px. Above 90 px the phasor overflows the scale, which is
                 // flagged by blinking red. Example: nominal 230 V and a peak of 300 V gives about
                 // 91 px, so the flag is set.
-                if (maxValue / (nominalVoltage / 70) > 90)
+                if (maxValue / (nominalVoltage / GlobalConst.NominalPoints) > GlobalConst.VoltageScalingOverload)
                 {
                     BlinkingVoltageScaling = true;
                     VoltageScalingColor = Brushes.Red;
@@ -1361,7 +1361,7 @@ namespace Selmetra.PQSetup.ViewModels
                         {
                             if (voltageAngles[i] != null)
                             {
-                                double pointAmplitude = readParameters[i].Value / (nominalVoltage / 70);
+                                double pointAmplitude = readParameters[i].Value / (nominalVoltage / GlobalConst.NominalPoints);
                                 createPhasors(ref phasor, ref triangle, ref pointAmplitude);
                             }
                             else

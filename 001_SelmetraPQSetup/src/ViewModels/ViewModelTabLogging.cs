@@ -444,7 +444,7 @@ namespace Selmetra.PQSetup.ViewModels
                 case "SessionName":
                     if (_readSessionConfig != null && _readSessionConfig.session_name.supported)
                     {
-                        validationError = Validate.TextBoxLength(_sessionName, 31, 1);
+                        validationError = Validate.TextBoxLength(_sessionName, GlobalConst.SESSION_NAME_MAX_CHARS, GlobalConst.SESSION_NAME_MIN_CHARS);
 
                         if (string.IsNullOrEmpty(validationError))
                         {
@@ -537,7 +537,7 @@ namespace Selmetra.PQSetup.ViewModels
 
                                     if (string.IsNullOrEmpty(validationError) && AlignToPqInterval && AppGlobalSettings.ProtocolVersions[0].IsMinimal(4, 1, 0) && AppGlobalSettings.ProtocolVersions[0].IsLower(4, 2, 0))
                                     {
-                                        validationError = Validate.PqAlign(getDurationInterval(), 600000);
+                                        validationError = Validate.PqAlign(getDurationInterval(), GlobalConst.PQ_INTERVAL);
                                     }
                                 }
                                 else

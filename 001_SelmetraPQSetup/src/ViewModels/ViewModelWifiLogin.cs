@@ -36,7 +36,7 @@ internal class ViewModelWifiLogin : ExtendedINotifyPropertyChanged
         _connection = connection;
         // The "Hidden SSID" entry makes the name editable and starts from the stored hidden name.
         // Any other entry shows the access point's own name, which cannot be changed.
-        if (_selectedSSID.ssid.Equals("Hidden SSID"))
+        if (_selectedSSID.ssid.Equals(GlobalConst.HIDDEN_SSID))
         {
             SSID = _networkSetup.HiddenSSID;
             SSID_IsEnabled = true;
@@ -315,7 +315,7 @@ internal class ViewModelWifiLogin : ExtendedINotifyPropertyChanged
     {
         // Accepted lengths run from 10 to 23 characters. For example, 23 is accepted, 24 is too
         // long and 9 is too short.
-        if (securePassword.Length > 23)
+        if (securePassword.Length > GlobalConst.MAX_WIFI_PASSWORD_LENGTH)
         {
             _isPasswordShort = false;
             _isPasswordLong = true;
@@ -323,7 +323,7 @@ internal class ViewModelWifiLogin : ExtendedINotifyPropertyChanged
             // buttonLogIn reports them.
             return;
         }
-        if (securePassword.Length >= 10)
+        if (securePassword.Length >= GlobalConst.MIN_WIFI_PASSWORD_LENGTH)
         {
             try
             {
