@@ -40,8 +40,8 @@ public class TextTable
         List<string> GetColumn(List<List<string>> aRows, int aCol)
         {
             var aColumn = new List<string>(aRows.Count);
-            foreach (var aString in rows)
-	            aColumn.Add(aString[aCol]);
+            foreach (var row in rows)
+	            aColumn.Add(row[aCol]);
             return aColumn;
         }
 
@@ -101,9 +101,9 @@ public class TextTable
             var maxCheckWidth = rows.Select(a => a[icol].Length).Max();
             foreach (var r in rows)
             {
-                var num = r[icol];
-                if (num.Length < maxCheckWidth)
-                    r[icol] = num.PadRight(maxCheckWidth);
+                var cell = r[icol];
+                if (cell.Length < maxCheckWidth)
+                    r[icol] = cell.PadRight(maxCheckWidth);
             }
         }
         return string.Join("\n", rows.Select(a => string.Join(" | ", a)));

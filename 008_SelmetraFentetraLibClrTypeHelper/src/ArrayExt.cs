@@ -169,24 +169,24 @@ public static class ArrayExt
 
     private static Array ConvertEnum(Array sourceArray, Type destinationType)
     {
-        if (sourceArray is long[] src01)
+        if (sourceArray is long[] sourceArrayTypeLong)
         {
 
             // Enum.ToObject accepts values with no named member, so undefined codes pass through
             // unchanged.
-            return ToTypedArray(Array.ConvertAll(src01,
+            return ToTypedArray(Array.ConvertAll(sourceArrayTypeLong,
                 value => Enum.ToObject(destinationType, value)), destinationType);
         }
 
-        if (sourceArray is int[] src02)
+        if (sourceArray is int[] sourceArrayTypeInt)
         {
-            return ToTypedArray(Array.ConvertAll(src02,
+            return ToTypedArray(Array.ConvertAll(sourceArrayTypeInt,
                 value => Enum.ToObject(destinationType, value)), destinationType);
         }
 
-        if (sourceArray is short[] src03)
+        if (sourceArray is short[] sourceArrayTypeShort)
         {
-            return ToTypedArray(Array.ConvertAll(src03,
+            return ToTypedArray(Array.ConvertAll(sourceArrayTypeShort,
                 value => Enum.ToObject(destinationType, value)), destinationType);
         }
 
@@ -196,21 +196,21 @@ public static class ArrayExt
 
     private static Array ConvertClass(Array sourceArray, Type destinationType)
     {
-        if (sourceArray is long[] src01)
+        if (sourceArray is long[] sourceArrayTypeLong)
         {
-            return ToTypedArray(Array.ConvertAll(src01,
+            return ToTypedArray(Array.ConvertAll(sourceArrayTypeLong,
                 value => Activator.CreateInstance(destinationType, value)), destinationType);
         }
 
-        if (sourceArray is int[] src02)
+        if (sourceArray is int[] sourceArrayTypeInt)
         {
-            return ToTypedArray(Array.ConvertAll(src02,
+            return ToTypedArray(Array.ConvertAll(sourceArrayTypeInt,
                 value => Activator.CreateInstance(destinationType, value)), destinationType);
         }
 
-        if (sourceArray is short[] src03)
+        if (sourceArray is short[] sourceArrayTypeShort)
         {
-            return ToTypedArray(Array.ConvertAll(src03,
+            return ToTypedArray(Array.ConvertAll(sourceArrayTypeShort,
                 value => Activator.CreateInstance(destinationType, value)), destinationType);
         }
 

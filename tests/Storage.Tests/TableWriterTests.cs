@@ -26,17 +26,17 @@ public class TableWriterTests
 		file.Position = 0;
 		using var reader = new ParquetTableReader<Columnizer77, OhcoTable77>(file);
 		Assert.Equal(3, await reader.GetRowGroupCount());
-		var i2 = 0;
+		var index = 0;
 		foreach (var (group, rows) in new[] { (0, 128), (1, 128), (2, 44) })
 		{
 			var columnizer = await reader.ReadRowGroup(group);
 			Assert.Equal(rows, columnizer.RowCount);
-			for (var r = 0; r < rows; r++, i2++)
+			for (var r = 0; r < rows; r++, index++)
 			{
 				var row = columnizer.GetRow(r, out var timestamp);
-				Assert.Equal(T0.AddSeconds(i2), timestamp);
-				Assert.Equal(0x80000000u + (uint)i2, row.__version);
-				Assert.Equal(i2 % 3, row.__extra.Length);
+				Assert.Equal(T0.AddSeconds(index), timestamp);
+				Assert.Equal(0x80000000u + (uint)index, row.__version);
+				Assert.Equal(index % 3, row.__extra.Length);
 			}
 		}
 	}

@@ -191,8 +191,8 @@ public static class ArrayExt
 
     private static Array ConvertEnum(Array sourceArray, Type destinationType)
     {
-        if (sourceArray is long[] souceArrayTypeLong) return ToTypedArray(Array.ConvertAll(souceArrayTypeLong, value => Enum.ToObject(destinationType, value)), destinationType);
-        if (sourceArray is int[] souceArrayTypeInt) return ToTypedArray(Array.ConvertAll(souceArrayTypeInt, value => Enum.ToObject(destinationType, value)), destinationType);
+        if (sourceArray is long[] sourceArrayTypeLong) return ToTypedArray(Array.ConvertAll(sourceArrayTypeLong, value => Enum.ToObject(destinationType, value)), destinationType);
+        if (sourceArray is int[] sourceArrayTypeInt) return ToTypedArray(Array.ConvertAll(sourceArrayTypeInt, value => Enum.ToObject(destinationType, value)), destinationType);
         if (sourceArray is short[] sourceArrayTypeShort) return ToTypedArray(Array.ConvertAll(sourceArrayTypeShort, value => Enum.ToObject(destinationType, value)), destinationType);
         throw new NotImplementedException($"Don't know how to convert from {sourceArray} to {destinationType}");
     }
@@ -200,8 +200,8 @@ public static class ArrayExt
     private static Array ConvertClass(Array sourceArray, Type destinationType)
     {
         // Calls a constructor of the target class that takes the single numeric value.
-        if (sourceArray is long[] souceArrayTypeLong) return ToTypedArray(Array.ConvertAll(souceArrayTypeLong, value => Activator.CreateInstance(destinationType, value)), destinationType);
-        if (sourceArray is int[] souceArrayTypeInt) return ToTypedArray(Array.ConvertAll(souceArrayTypeInt, value => Activator.CreateInstance(destinationType, value)), destinationType);
+        if (sourceArray is long[] sourceArrayTypeLong) return ToTypedArray(Array.ConvertAll(sourceArrayTypeLong, value => Activator.CreateInstance(destinationType, value)), destinationType);
+        if (sourceArray is int[] sourceArrayTypeInt) return ToTypedArray(Array.ConvertAll(sourceArrayTypeInt, value => Activator.CreateInstance(destinationType, value)), destinationType);
         if (sourceArray is short[] sourceArrayTypeShort) return ToTypedArray(Array.ConvertAll(sourceArrayTypeShort, value => Activator.CreateInstance(destinationType, value)), destinationType);
         throw new NotImplementedException($"Don't know how to convert from {sourceArray} to {destinationType}");
     }

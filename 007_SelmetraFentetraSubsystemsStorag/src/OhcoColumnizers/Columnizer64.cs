@@ -244,27 +244,21 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
             voltage_rms_an_min[at] = row.voltage_rms_an_min;
             voltage_rms_an_max[at] = row.voltage_rms_an_max;
             voltage_rms_an_avg[at] = row.voltage_rms_an_avg;
-            // Several row fields on the OhcoTable64 side are named in a different shape from their
-            // columns, for example voltage_rms_b_minn here. Each pairing is fixed by name. It must
-            // match the reverse pairing in GetRow, or values end up in the wrong columns after a
-            // round trip.
-            voltage_rms_bn_min[at] = row.voltage_rms_b_minn;
-            voltage_rms_bn_max[at] = row.voltage_rms_b_maxn;
-            voltage_rms_bn_avg[at] = row.voltage_rms_b_avgn;
-            voltage_rms_cn_min[at] = row.voltage_rms_c_minn;
-            voltage_rms_cn_max[at] = row.voltage_rms_c_maxn;
-            voltage_rms_cn_avg[at] = row.voltage_rms_c_avgn;
-            // The line-to-line voltage fields also pair columns with differently shaped row names,
-            // voltage_rms_a_minb for voltage_rms_ab_min, and so on for bc and ca.
-            voltage_rms_ab_min[at] = row.voltage_rms_a_minb;
-            voltage_rms_ab_max[at] = row.voltage_rms_a_maxb;
-            voltage_rms_ab_avg[at] = row.voltage_rms_a_avgb;
-            voltage_rms_bc_min[at] = row.voltage_rms_b_minc;
-            voltage_rms_bc_max[at] = row.voltage_rms_b_maxc;
-            voltage_rms_bc_avg[at] = row.voltage_rms_b_avgc;
-            voltage_rms_ca_min[at] = row.voltage_rms_c_mina;
-            voltage_rms_ca_max[at] = row.voltage_rms_c_maxa;
-            voltage_rms_ca_avg[at] = row.voltage_rms_c_avga;
+            voltage_rms_bn_min[at] = row.voltage_rms_bn_min;
+            voltage_rms_bn_max[at] = row.voltage_rms_bn_max;
+            voltage_rms_bn_avg[at] = row.voltage_rms_bn_avg;
+            voltage_rms_cn_min[at] = row.voltage_rms_cn_min;
+            voltage_rms_cn_max[at] = row.voltage_rms_cn_max;
+            voltage_rms_cn_avg[at] = row.voltage_rms_cn_avg;
+            voltage_rms_ab_min[at] = row.voltage_rms_ab_min;
+            voltage_rms_ab_max[at] = row.voltage_rms_ab_max;
+            voltage_rms_ab_avg[at] = row.voltage_rms_ab_avg;
+            voltage_rms_bc_min[at] = row.voltage_rms_bc_min;
+            voltage_rms_bc_max[at] = row.voltage_rms_bc_max;
+            voltage_rms_bc_avg[at] = row.voltage_rms_bc_avg;
+            voltage_rms_ca_min[at] = row.voltage_rms_ca_min;
+            voltage_rms_ca_max[at] = row.voltage_rms_ca_max;
+            voltage_rms_ca_avg[at] = row.voltage_rms_ca_avg;
             // From here through frequency, the row and column names match one to one.
             current_rms_a_min[at] = row.current_rms_a_min;
             current_rms_a_max[at] = row.current_rms_a_max;
@@ -447,21 +441,21 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
                 voltage_rms_an_min = voltage_rms_an_min[index],
                 voltage_rms_an_max = voltage_rms_an_max[index],
                 voltage_rms_an_avg = voltage_rms_an_avg[index],
-                voltage_rms_b_minn = voltage_rms_bn_min[index],
-                voltage_rms_b_maxn = voltage_rms_bn_max[index],
-                voltage_rms_b_avgn = voltage_rms_bn_avg[index],
-                voltage_rms_c_minn = voltage_rms_cn_min[index],
-                voltage_rms_c_maxn = voltage_rms_cn_max[index],
-                voltage_rms_c_avgn = voltage_rms_cn_avg[index],
-                voltage_rms_a_minb = voltage_rms_ab_min[index],
-                voltage_rms_a_maxb = voltage_rms_ab_max[index],
-                voltage_rms_a_avgb = voltage_rms_ab_avg[index],
-                voltage_rms_b_minc = voltage_rms_bc_min[index],
-                voltage_rms_b_maxc = voltage_rms_bc_max[index],
-                voltage_rms_b_avgc = voltage_rms_bc_avg[index],
-                voltage_rms_c_mina = voltage_rms_ca_min[index],
-                voltage_rms_c_maxa = voltage_rms_ca_max[index],
-                voltage_rms_c_avga = voltage_rms_ca_avg[index],
+                voltage_rms_bn_min = voltage_rms_bn_min[index],
+                voltage_rms_bn_max = voltage_rms_bn_max[index],
+                voltage_rms_bn_avg = voltage_rms_bn_avg[index],
+                voltage_rms_cn_min = voltage_rms_cn_min[index],
+                voltage_rms_cn_max = voltage_rms_cn_max[index],
+                voltage_rms_cn_avg = voltage_rms_cn_avg[index],
+                voltage_rms_ab_min = voltage_rms_ab_min[index],
+                voltage_rms_ab_max = voltage_rms_ab_max[index],
+                voltage_rms_ab_avg = voltage_rms_ab_avg[index],
+                voltage_rms_bc_min = voltage_rms_bc_min[index],
+                voltage_rms_bc_max = voltage_rms_bc_max[index],
+                voltage_rms_bc_avg = voltage_rms_bc_avg[index],
+                voltage_rms_ca_min = voltage_rms_ca_min[index],
+                voltage_rms_ca_max = voltage_rms_ca_max[index],
+                voltage_rms_ca_avg = voltage_rms_ca_avg[index],
                 current_rms_a_min = current_rms_a_min[index],
                 current_rms_a_max = current_rms_a_max[index],
                 current_rms_a_avg = current_rms_a_avg[index],

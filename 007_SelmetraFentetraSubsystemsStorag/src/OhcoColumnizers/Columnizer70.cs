@@ -240,27 +240,21 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
             voltage_rms_an_min[idx] = row.voltage_rms_an_min;
             voltage_rms_an_max[idx] = row.voltage_rms_an_max;
             voltage_rms_an_avg[idx] = row.voltage_rms_an_avg;
-            // From here the record's member names do not follow the column names:
-            // `voltage_rms_b_minn` fills `voltage_rms_bn_min`, `voltage_rms_a_minb` fills
-            // `voltage_rms_ab_min`, and so on. `GetRow` uses the same pairing in reverse. Renaming
-            // either side means updating both methods, or values will land in the wrong column.
-            voltage_rms_bn_min[idx] = row.voltage_rms_b_minn;
-            voltage_rms_bn_max[idx] = row.voltage_rms_b_maxn;
-            voltage_rms_bn_avg[idx] = row.voltage_rms_b_avgn;
-            voltage_rms_cn_min[idx] = row.voltage_rms_c_minn;
-            voltage_rms_cn_max[idx] = row.voltage_rms_c_maxn;
-            voltage_rms_cn_avg[idx] = row.voltage_rms_c_avgn;
-            // The phase-to-phase columns pair as ab with `a_*b`, bc with `b_*c` and ca with
-            // `c_*a`. Keep this pairing when editing.
-            voltage_rms_ab_min[idx] = row.voltage_rms_a_minb;
-            voltage_rms_ab_max[idx] = row.voltage_rms_a_maxb;
-            voltage_rms_ab_avg[idx] = row.voltage_rms_a_avgb;
-            voltage_rms_bc_min[idx] = row.voltage_rms_b_minc;
-            voltage_rms_bc_max[idx] = row.voltage_rms_b_maxc;
-            voltage_rms_bc_avg[idx] = row.voltage_rms_b_avgc;
-            voltage_rms_ca_min[idx] = row.voltage_rms_c_mina;
-            voltage_rms_ca_max[idx] = row.voltage_rms_c_maxa;
-            voltage_rms_ca_avg[idx] = row.voltage_rms_c_avga;
+            voltage_rms_bn_min[idx] = row.voltage_rms_bn_min;
+            voltage_rms_bn_max[idx] = row.voltage_rms_bn_max;
+            voltage_rms_bn_avg[idx] = row.voltage_rms_bn_avg;
+            voltage_rms_cn_min[idx] = row.voltage_rms_cn_min;
+            voltage_rms_cn_max[idx] = row.voltage_rms_cn_max;
+            voltage_rms_cn_avg[idx] = row.voltage_rms_cn_avg;
+            voltage_rms_ab_min[idx] = row.voltage_rms_ab_min;
+            voltage_rms_ab_max[idx] = row.voltage_rms_ab_max;
+            voltage_rms_ab_avg[idx] = row.voltage_rms_ab_avg;
+            voltage_rms_bc_min[idx] = row.voltage_rms_bc_min;
+            voltage_rms_bc_max[idx] = row.voltage_rms_bc_max;
+            voltage_rms_bc_avg[idx] = row.voltage_rms_bc_avg;
+            voltage_rms_ca_min[idx] = row.voltage_rms_ca_min;
+            voltage_rms_ca_max[idx] = row.voltage_rms_ca_max;
+            voltage_rms_ca_avg[idx] = row.voltage_rms_ca_avg;
             current_rms_a_min[idx] = row.current_rms_a_min;
             current_rms_a_max[idx] = row.current_rms_a_max;
             current_rms_a_avg[idx] = row.current_rms_a_avg;
@@ -452,21 +446,21 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
                 voltage_rms_an_min = voltage_rms_an_min[index],
                 voltage_rms_an_max = voltage_rms_an_max[index],
                 voltage_rms_an_avg = voltage_rms_an_avg[index],
-                voltage_rms_b_minn = voltage_rms_bn_min[index],
-                voltage_rms_b_maxn = voltage_rms_bn_max[index],
-                voltage_rms_b_avgn = voltage_rms_bn_avg[index],
-                voltage_rms_c_minn = voltage_rms_cn_min[index],
-                voltage_rms_c_maxn = voltage_rms_cn_max[index],
-                voltage_rms_c_avgn = voltage_rms_cn_avg[index],
-                voltage_rms_a_minb = voltage_rms_ab_min[index],
-                voltage_rms_a_maxb = voltage_rms_ab_max[index],
-                voltage_rms_a_avgb = voltage_rms_ab_avg[index],
-                voltage_rms_b_minc = voltage_rms_bc_min[index],
-                voltage_rms_b_maxc = voltage_rms_bc_max[index],
-                voltage_rms_b_avgc = voltage_rms_bc_avg[index],
-                voltage_rms_c_mina = voltage_rms_ca_min[index],
-                voltage_rms_c_maxa = voltage_rms_ca_max[index],
-                voltage_rms_c_avga = voltage_rms_ca_avg[index],
+                voltage_rms_bn_min = voltage_rms_bn_min[index],
+                voltage_rms_bn_max = voltage_rms_bn_max[index],
+                voltage_rms_bn_avg = voltage_rms_bn_avg[index],
+                voltage_rms_cn_min = voltage_rms_cn_min[index],
+                voltage_rms_cn_max = voltage_rms_cn_max[index],
+                voltage_rms_cn_avg = voltage_rms_cn_avg[index],
+                voltage_rms_ab_min = voltage_rms_ab_min[index],
+                voltage_rms_ab_max = voltage_rms_ab_max[index],
+                voltage_rms_ab_avg = voltage_rms_ab_avg[index],
+                voltage_rms_bc_min = voltage_rms_bc_min[index],
+                voltage_rms_bc_max = voltage_rms_bc_max[index],
+                voltage_rms_bc_avg = voltage_rms_bc_avg[index],
+                voltage_rms_ca_min = voltage_rms_ca_min[index],
+                voltage_rms_ca_max = voltage_rms_ca_max[index],
+                voltage_rms_ca_avg = voltage_rms_ca_avg[index],
                 current_rms_a_min = current_rms_a_min[index],
                 current_rms_a_max = current_rms_a_max[index],
                 current_rms_a_avg = current_rms_a_avg[index],

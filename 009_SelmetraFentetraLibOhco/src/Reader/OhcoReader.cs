@@ -123,10 +123,10 @@ public class OhcoReader : IDisposable
             while (!stopRequest && !MaxSizeReached())
             {
                 cancellationToken.ThrowIfCancellationRequested();
-                var bH = default(UnmanagedBlock);
+                var headerBlock = default(UnmanagedBlock);
                 try
                 {
-                    bH = await GetTableHeaderAsync();
+                    headerBlock = await GetTableHeaderAsync();
                 }
                 catch (StreamMarshallerNoDataException)
                 {
@@ -135,7 +135,7 @@ public class OhcoReader : IDisposable
                 // An empty header block means end of data, either from a short read or from a
                 // StreamMarshallerNoDataException swallowed just above; a file that ends before a
                 // FIN table is still a normal finish and only logs a warning.
-                if (bH.Length == 0)
+                if (headerBlock.Length == 0)
                 {
                     if (!Counter.Tables.HasTable(OhcoTableId.Fin))
                     {
@@ -180,7 +180,7 @@ public class OhcoReader : IDisposable
                 // A corrupted payload has already been consumed or failed inside the read, so
                 // ignoring it continues with the next header; after an exception inside the read
                 // the stream position depends on how far the marshaller got.
-                var (bT, corruptedMsg) = await ReadTablePayloadAsync(tableBody);
+                var (tableBlock, corruptedMsg) = await ReadTablePayloadAsync(tableBody);
                 if (corruptedMsg != null)
                 {
                     if (await ThrowOnErrorAsync(corruptedMsg))
@@ -205,7 +205,7 @@ public class OhcoReader : IDisposable
                     TableCallbackRsp? rsp;
                     try
                     {
-                        rsp = await OnTableAsync(tableHeader, tableHeaderPos, tableBody, bT);
+                        rsp = await OnTableAsync(tableHeader, tableHeaderPos, tableBody, tableBlock);
                     }
                     catch (Exception ex)
                     {
@@ -291,16 +291,16 @@ public class OhcoReader : IDisposable
             while (!stopRequest && !MaxSizeReached())
             {
                 cancellationToken.ThrowIfCancellationRequested();
-                var bH = default(UnmanagedBlock);
+                var headerBlock = default(UnmanagedBlock);
                 try
                 {
-                    bH = GetTableHeader();
+                    headerBlock = GetTableHeader();
                 }
                 catch (StreamMarshallerNoDataException)
                 {
                 }
 
-                if (bH.Length == 0)
+                if (headerBlock.Length == 0)
                 {
                     if (!Counter.Tables.HasTable(OhcoTableId.Fin))
                     {
@@ -336,7 +336,7 @@ public class OhcoReader : IDisposable
                     continue;
                 }
 
-                var (bT, corruptedMsg) = ReadTablePayload(tableBody);
+                var (tableBlock, corruptedMsg) = ReadTablePayload(tableBody);
                 if (corruptedMsg != null)
                 {
                     if (ThrowOnError(corruptedMsg))
@@ -357,7 +357,7 @@ public class OhcoReader : IDisposable
                     TableCallbackRsp? rsp;
                     try
                     {
-                        rsp = OnTable(tableHeader, tableHeaderPos, tableBody, bT);
+                        rsp = OnTable(tableHeader, tableHeaderPos, tableBody, tableBlock);
                     }
                     catch (Exception ex)
                     {
@@ -422,8 +422,8 @@ public class OhcoReader : IDisposable
         // The position is taken before the read, so errors and progress point at the start of the
         // header.
         tableHeaderPos = marshaller.Position;
-        var bH = await marshaller.ReadAsync<OhcoTableHeader>(tableHeader, cancellationToken, OhcoTableHeader.SizeOf);
-        if (bH.Length <= 0)
+        var headerBlock = await marshaller.ReadAsync<OhcoTableHeader>(tableHeader, cancellationToken, OhcoTableHeader.SizeOf);
+        if (headerBlock.Length <= 0)
         {
             log.Verbose($"eof received");
             return default;
@@ -431,7 +431,7 @@ public class OhcoReader : IDisposable
 
         if (tableHeader.IsValid(out var errors))
         {
-            return bH;
+            return headerBlock;
         }
 
         var pos = tableHeaderPos;
@@ -452,8 +452,8 @@ public class OhcoReader : IDisposable
     {
         tableHeader ??= new OhcoTableHeader();
         tableHeaderPos = marshaller.Position;
-        var bH = marshaller.Read<OhcoTableHeader>(tableHeader, OhcoTableHeader.SizeOf);
-        if (bH.Length <= 0)
+        var headerBlock = marshaller.Read<OhcoTableHeader>(tableHeader, OhcoTableHeader.SizeOf);
+        if (headerBlock.Length <= 0)
         {
             log.Verbose($"eof received");
             return default;
@@ -461,7 +461,7 @@ public class OhcoReader : IDisposable
 
         if (tableHeader.IsValid(out var errors))
         {
-            return bH;
+            return headerBlock;
         }
 
         var pos = tableHeaderPos;
@@ -507,7 +507,7 @@ public class OhcoReader : IDisposable
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    private async Task<(UnmanagedBlock bT, OhcoError? error)> ReadTablePayloadAsync(IOhcoTable table)
+    private async Task<(UnmanagedBlock tableBlock, OhcoError? error)> ReadTablePayloadAsync(IOhcoTable table)
     {
         try
         {
@@ -563,7 +563,7 @@ public class OhcoReader : IDisposable
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    private (UnmanagedBlock bT, OhcoError? error) ReadTablePayload(IOhcoTable table)
+    private (UnmanagedBlock tableBlock, OhcoError? error) ReadTablePayload(IOhcoTable table)
     {
         try
         {
@@ -614,30 +614,30 @@ public class OhcoReader : IDisposable
     {
         // With HasFileHeader set, a stream with no data for the header fails the run before any
         // table is read; this happens outside the try, so the exception is not wrapped.
-        var fH = await OhcoFileHeader.ReadAsync(marshaller, cancellationToken) ??
+        var fileHeader = await OhcoFileHeader.ReadAsync(marshaller, cancellationToken) ??
                  throw new Exception("no data to read file header");
 
         if (OnFileHeaderAsync != null)
         {
-            await OnFileHeaderAsync(fH);
+            await OnFileHeaderAsync(fileHeader);
         }
 
         // The header is counted after the callback, so an exception from the header callback
         // leaves the counter without it and is not wrapped either.
-        Counter.AddFileHeader(fH);
+        Counter.AddFileHeader(fileHeader);
     }
 
     private void ReadFileHeader()
     {
-        var fH = OhcoFileHeader.Read(marshaller, cancellationToken) ??
+        var fileHeader = OhcoFileHeader.Read(marshaller, cancellationToken) ??
                  throw new Exception("no data to read file header");
 
         if (OnFileHeader != null)
         {
-            OnFileHeader(fH);
+            OnFileHeader(fileHeader);
         }
 
-        Counter.AddFileHeader(fH);
+        Counter.AddFileHeader(fileHeader);
     }
 
     
