@@ -69,7 +69,7 @@ public partial class ParquetTableWriter<TTable> : ParquetTableWriter
 			SwapColumnizers();
 		}
 
-		columnizer.AddRow(timestamp, (TTable)tableRow, tableSize);
+		columnizer.AddRow(timestamp, tableRow, tableSize);
 	}
 
 	/// <summary>

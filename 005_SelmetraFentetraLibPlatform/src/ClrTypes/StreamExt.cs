@@ -13,9 +13,7 @@ namespace Selmetra.Fentetra.Lib.Platform.ClrTypes {
             // timeouts.
             if( !stream.CanTimeout || stream.ReadTimeout <= 0 ) {
                 // Stream has no read timeout, so just read normally
-                var r2 = await stream.ReadAsync( buffer, offset, count, cancellationToken );
-
-                return r2;
+                return await stream.ReadAsync( buffer, offset, count, cancellationToken );
             }
 
             // The read is started without the token so that cancellation is handled only through
@@ -36,8 +34,7 @@ namespace Selmetra.Fentetra.Lib.Platform.ClrTypes {
                     throw new TimeoutException();
                 }
 
-                var r = await readTask;
-                return r;
+                return await readTask;
             }
             finally {
                 readTask?.Dispose();

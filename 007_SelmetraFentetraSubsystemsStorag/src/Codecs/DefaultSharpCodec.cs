@@ -5,7 +5,7 @@ using RowGroupWriter = ParquetSharp.RowGroupWriter;
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Codecs;
 
 /// <summary>
-/// The cast at 547 assumes the data array is already TParquet[]; the column is declared as TParquet
+/// The cast assumes the data array is already TParquet[]; the column is declared as TParquet
 /// too.
 /// </summary>
 internal class DefaultSharpCodec<TOhco, TParquet> : IParquetSharpCodec

@@ -69,7 +69,7 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
 
          this.timestamp_start[index] = time.AsDateTime;
          this.timestamp_end[index] = row.timestamp_end.AsDateTime;
-         this.sample_count[index] = (uint)(row.sample_count);
+         this.sample_count[index] = row.sample_count;
 
          // The inner arrays are new arrays for each row, so later changes to the source row do not
          // reach the stored columns.

@@ -106,7 +106,7 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
          this.current_k_factor_c[index] = row.current_scaling[2].k_factor;
          this.current_k_factor_n[index] = row.current_scaling_in.k_factor;
 
-         this.sample_count[index] = (uint)row.sample_count;
+         this.sample_count[index] = row.sample_count;
 
          this.time_offset[index] = new uint[row.sample_count];
 

@@ -117,8 +117,7 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
       public override int TableId => 76;
 
       /// <summary>
-      /// Copies every settings field into its column at slot RowCount. Enum-typed fields are cast
-      /// to ushort, so their values must fit into 16 bits.
+      /// Copies every settings field into its column at slot RowCount.
       /// </summary>
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
       protected override void Add(OhcoTimestamp time, OhcoTable76 row)
@@ -126,19 +125,19 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
          int index = RowCount++;
 
          this.timestamp_start[index] = time.AsDateTime;
-         this.power_type[index] = (ushort)row.power_type;
+         this.power_type[index] = row.power_type;
          this.live_period[index] = row.live_period;
          this.trend_period[index] = row.trend_period;
          this.demand_period[index] = row.demand_period;
          this.pq_period[index] = row.pq_period;
-         this.v_input_a[index] = (ushort)row.v_input_a;
-         this.v_input_b[index] = (ushort)row.v_input_b;
-         this.v_input_c[index] = (ushort)row.v_input_c;
+         this.v_input_a[index] = row.v_input_a;
+         this.v_input_b[index] = row.v_input_b;
+         this.v_input_c[index] = row.v_input_c;
          this.reserved[index] = row.reserved;
-         this.i_input_a[index] = (ushort)row.i_input_a;
-         this.i_input_b[index] = (ushort)row.i_input_b;
-         this.i_input_c[index] = (ushort)row.i_input_c;
-         this.i_input_d[index] = (ushort)row.i_input_d;
+         this.i_input_a[index] = row.i_input_a;
+         this.i_input_b[index] = row.i_input_b;
+         this.i_input_c[index] = row.i_input_c;
+         this.i_input_d[index] = row.i_input_d;
          this.nom_voltage[index] = row.nom_voltage;
          this.nom_freq[index] = row.nom_freq;
          this.v_scale_ph_a[index] = row.v_scale_a;
@@ -153,14 +152,14 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
          this.aux_scaling_d_0[index] = row.aux_scaling_d_0;
          this.aux_scaling_k_1[index] = row.aux_scaling_k_1;
          this.aux_scaling_d_1[index] = row.aux_scaling_d_1;
-         this.ct_info_type_a[index] = (ushort)row.ct_info_type_a;
-         this.ct_info_type_b[index] = (ushort)row.ct_info_type_b;
-         this.ct_info_type_c[index] = (ushort)row.ct_info_type_c;
-         this.ct_info_type_d[index] = (ushort)row.ct_info_type_d;
-         this.ct_info_range_a[index] = (ushort)row.ct_info_range_a;
-         this.ct_info_range_b[index] = (ushort)row.ct_info_range_b;
-         this.ct_info_range_c[index] = (ushort)row.ct_info_range_c;
-         this.ct_info_range_d[index] = (ushort)row.ct_info_range_d;
+         this.ct_info_type_a[index] = row.ct_info_type_a;
+         this.ct_info_type_b[index] = row.ct_info_type_b;
+         this.ct_info_type_c[index] = row.ct_info_type_c;
+         this.ct_info_type_d[index] = row.ct_info_type_d;
+         this.ct_info_range_a[index] = row.ct_info_range_a;
+         this.ct_info_range_b[index] = row.ct_info_range_b;
+         this.ct_info_range_c[index] = row.ct_info_range_c;
+         this.ct_info_range_d[index] = row.ct_info_range_d;
          this.ct_polarity_a[index] = row.ct_polarity_a;
          this.ct_polarity_b[index] = row.ct_polarity_b;
          this.ct_polarity_c[index] = row.ct_polarity_c;
@@ -195,7 +194,7 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.OhcoColumni
          this.description[index] = row.description;
          this.campaign_name[index] = row.campaign_name;
          this.sync_to_demand[index] = row.sync_to_demand;
-         this.study_type[index] = (ushort)row.study_type;
+         this.study_type[index] = row.study_type;
          this.time_zone[index] = row.time_zone;
          this.currency_symbol[index] = row.currency_symbol;
          this.session_uuid[index] = row.session_uuid;
