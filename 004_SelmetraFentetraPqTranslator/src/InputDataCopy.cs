@@ -110,7 +110,7 @@ namespace Selmetra.Fentetra.PqTranslator
             {
               // The HRESULT is searched through the whole exception chain, because a disk-full
               // error can arrive wrapped in an AggregateException from Wait or Result.
-              if (ex.EnumerateExceptions(true).Any(n => n.HResult == -2147024784)) 
+              if (ex.EnumerateExceptions(true).Any(n => n.HResult == unchecked((int)HResult.ErrorDiskFull))) 
                 loopError = new DiskFullException(Path.GetDirectoryName(filePath), ex);
               else
                 loopError = ex;

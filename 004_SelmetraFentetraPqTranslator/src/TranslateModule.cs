@@ -408,7 +408,7 @@ class TranslateModule
         // then the table id as two bytes in machine byte order (little-endian on x86/x64), so
         // table 7 gives 04 07 00.
         byte[] header = new byte[3]; // message id (1B) + table id (2B)
-        header[0] = 4;
+        header[0] = (byte)MessageId.Parquet;
         Array.Copy(BitConverter.GetBytes((UInt16)tableId), 0, header, 1, 2);
         return new OutputParquetMessageComposer(tableId, header, pipe!, outputLock, options.PipeMessageSize, cancel.Token);
     }
