@@ -64,7 +64,8 @@ namespace Selmetra.PQSetup.Helpers
 
         /// <summary>
         /// A null argument keeps the stored value; a language passed in is also saved to the
-        /// registry. An empty language leaves the UI culture unchanged.
+        /// registry. An empty language leaves the UI culture unchanged; an unknown culture name
+        /// gives en-US and is not saved.
         /// </summary>
         internal static void SetLangAndHost(string lang = null, string host = null)
         {
@@ -73,7 +74,6 @@ namespace Selmetra.PQSetup.Helpers
             if (lang != null)
             {
                 _lang = lang;
-                AppRegistryEntries.Language = lang;
             }
             else
                 _lang = AppRegistryEntries.Language;
@@ -81,8 +81,19 @@ namespace Selmetra.PQSetup.Helpers
             if (!string.IsNullOrEmpty(_lang))
             {
                 WPFLocalizeExtension.Engine.LocalizeDictionary.Instance.SetCurrentThreadCulture = true;
-                WPFLocalizeExtension.Engine.LocalizeDictionary.Instance.Culture = new System.Globalization.CultureInfo(_lang);
+                try
+                {
+                    WPFLocalizeExtension.Engine.LocalizeDictionary.Instance.Culture = new System.Globalization.CultureInfo(_lang);
+                }
+                catch (System.Globalization.CultureNotFoundException)
+                {
+                    WPFLocalizeExtension.Engine.LocalizeDictionary.Instance.Culture = new System.Globalization.CultureInfo("en-US");
+                    lang = null;
+                }
             }
+
+            if (lang != null)
+                AppRegistryEntries.Language = lang;
 
             if (host != null)
                 AppRegistryEntries.LastIpAddress = host;

@@ -236,9 +236,9 @@ namespace Selmetra.PQSetup.ViewModels
                 SetProperty(() => _auxProbeName == value,
                             () => _auxProbeName = value);
 
-                // Assumes device data is already loaded; with no data read yet this dereferences
-                // null.
-                if (_auxProbeName.Equals(_readAuxProbes.aux_probes[_channelIndex].name))
+                // Before device data is read there is nothing to compare with, so the field counts
+                // as unchanged.
+                if (_readAuxProbes == null || string.Equals(_auxProbeName, _readAuxProbes.aux_probes[_channelIndex].name))
                 {
                     _isChanged &= ~EnumIsChanged.ProbeName;
                 }
@@ -318,7 +318,7 @@ namespace Selmetra.PQSetup.ViewModels
 
                 }
 
-                if (_unit.Equals(_readAuxProbes.aux_probes[_channelIndex].unit))
+                if (_readAuxProbes == null || string.Equals(_unit, _readAuxProbes.aux_probes[_channelIndex].unit))
                 {
                     _isChanged &= ~EnumIsChanged.Unit;
                 }
@@ -430,7 +430,7 @@ namespace Selmetra.PQSetup.ViewModels
         {
             // Exact float comparison against the device value; any difference at all marks gain as
             // changed.
-            if (_gain.Equals(_readAuxProbes.aux_probes[_channelIndex].gain.value))
+            if (_readAuxProbes == null || _gain.Equals(_readAuxProbes.aux_probes[_channelIndex].gain.value))
             {
                 _isChanged &= ~EnumIsChanged.Gain;
             }
@@ -442,7 +442,7 @@ namespace Selmetra.PQSetup.ViewModels
         }
         private void checkOffsetChanges()
         {
-            if (_offset.Equals(_readAuxProbes.aux_probes[_channelIndex].offset.value))
+            if (_readAuxProbes == null || _offset.Equals(_readAuxProbes.aux_probes[_channelIndex].offset.value))
             {
                 _isChanged &= ~EnumIsChanged.Offset;
             }

@@ -1527,11 +1527,13 @@ namespace Selmetra.PQSetup.ViewModels
                     }
 
                     // The amps polyline is the shaft (two points) followed by the arrowhead
-                    // points, drawn as one figure. When a phasor is missing, the triangle is
-                    // _zeroAmplitude itself, so these inserts modify that shared collection and
-                    // also require it to hold at least two points.
-                    triangle.Insert(0, phasor[1]);
-                    triangle.Insert(0, phasor[0]);
+                    // points, drawn as one figure. A missing phasor keeps the shared, empty
+                    // _zeroAmplitude, which gets no shaft.
+                    if (triangle != _zeroAmplitude)
+                    {
+                        triangle.Insert(0, phasor[1]);
+                        triangle.Insert(0, phasor[0]);
+                    }
                     _ampsVectorPhase[i] = triangle;
                 }
 

@@ -1090,12 +1090,14 @@ namespace Selmetra.PQSetup.ViewModels
 								// Only reselect when the device's active method differs from the
 								// current selection. Setting the same object would not reach the
 								// setter's body and would leave the flag set for the next real
-								// change.
+								// change, so a flag set ahead by the caller is cleared instead.
 								if (!syncMethod.Equals(_selectedTimeSyncMethod))
 								{
 									_isDisabledUpdateTimeSyncMethod = true; // do not repeat set time sync call in SelectedTimeSyncMethod setter
 									SelectedTimeSyncMethod = syncMethod;
 								}
+								else
+									_isDisabledUpdateTimeSyncMethod = false;
 								// Once the active method is found among existing entries, newly
 								// added options are never selected, even if they have the same
 								// key.
