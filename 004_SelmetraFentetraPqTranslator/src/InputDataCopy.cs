@@ -48,12 +48,13 @@ namespace Selmetra.Fentetra.PqTranslator
           ? File.Create(filePath, 65535, FileOptions.DeleteOnClose)
           : File.Create(filePath, 65535);
 
-        // The copy runs on its own thread so that the monitor can abort a read that hangs. A
-        // blocked ReadAsync cannot be interrupted any other way here.
+        // The copy runs on its own thread, and the monitor ends a read that hangs by cancelling
+        // the read's token.
         thread = new Thread((arg) =>
         {
           ThreadSafeStopwatch timeoutStopwatch = new ThreadSafeStopwatch();
           CancellationTokenSource timeoutMonitorStopper = new CancellationTokenSource();
+          CancellationTokenSource readStopper = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
           // Checks once per second, so a hung read is caught between readTimeout and roughly one
           // second later.
           Task<Task> timeoutMonitor = new Task<Task>(async () =>
@@ -62,10 +63,10 @@ namespace Selmetra.Fentetra.PqTranslator
             {
               if (timeoutStopwatch.Elapsed > readTimeout)
               {
-                // The error is set before the abort. The catch block then keeps it instead of
-                // overwriting it with the ThreadAbortException.
+                // The error is set before the cancel. The catch block then keeps it instead of
+                // overwriting it with the error of the cancelled read.
                 loopError = new PipeException($"copy read timeout {readTimeout}");
-                thread.Abort();
+                readStopper.Cancel();
                 break;
               }
               try
@@ -89,7 +90,7 @@ namespace Selmetra.Fentetra.PqTranslator
               // The stopwatch runs only while a read is pending. Time spent writing to the file
               // never counts toward the timeout.
               timeoutStopwatch.Start();
-              var n = protocol.ReadAsync(buffer, 0, buffer.Length, cancellationToken).Result;
+              var n = protocol.ReadAsync(buffer, 0, buffer.Length, readStopper.Token).Result;
               timeoutStopwatch.Reset();
 
               // A zero-byte read is the only normal end of the copy.
@@ -105,7 +106,7 @@ namespace Selmetra.Fentetra.PqTranslator
           catch (Exception ex)
           {
             // An error already set by the monitor takes priority over the exception caused by the
-            // abort.
+            // cancel.
             if (loopError == null)
             {
               // The HRESULT is searched through the whole exception chain, because a disk-full
@@ -118,8 +119,8 @@ namespace Selmetra.Fentetra.PqTranslator
           }
           finally
           {
-            // Stop the monitor and wait for it before the thread ends, so it can no longer abort
-            // the thread or overwrite loopError.
+            // Stop the monitor and wait for it before the thread ends, so it can no longer cancel
+            // the read or overwrite loopError.
             timeoutMonitorStopper.Cancel();
             timeoutMonitor.Unwrap().Wait();
           }

@@ -33,13 +33,17 @@ namespace Selmetra.Fentetra.PqTranslator
 
 
     /// <summary>
-    /// The writer is disposed first so the file is complete before it is sent. The temporary file
-    /// is deleted afterwards.
+    /// The writer is closed first so the file is complete before it is sent. The temporary file
+    /// is deleted afterwards. Without a written table there is no file and nothing is sent.
     /// </summary>
     public override async Task CloseAsync(Stream consumer)
     {
-      // close open file
-      writer?.Dispose();
+      if (writer == null)
+        return;
+
+      // close open file; Close, unlike Dispose, throws when the file cannot be completed
+      writer.Close();
+      writer.Dispose();
       writer = null;
 
       // send it 

@@ -103,8 +103,7 @@ class TranslateModule
                 progressTimer.Start();
                 if (DownloadMode)
                 {
-                    // No setting names a read timeout, and the copy's monitor would stop a hung read
-                    // with Thread.Abort, which throws on .NET, so the timeout is one that never fires.
+                    // No setting names a read timeout, so the timeout is one that never fires.
                     inputDataCopy = InputDataCopy.Create(protocol, options.PipeMessageSize, tempFileProvider.GetFilePath("input"), DeleteTempFiles, TimeSpan.MaxValue, cancel.Token);
                 }
 
