@@ -60,6 +60,14 @@ public class ColumnizerRoundTripTests
 		Assert.True(failures.Count == 0, string.Join("\n", failures.Take(20)));
 	}
 
+	[Fact]
+	public void FactoryCreatesEveryColumnizerByItsTableId()
+	{
+		var factory = new ColumnizerFactory(new ParquetRowGroupLimitsFactory());
+		foreach (var type in ColumnizerTypes())
+			Assert.IsType(type, factory.Create(((IColumnizer)Activator.CreateInstance(type)).TableId));
+	}
+
 	[Theory]
 	[InlineData(typeof(Columnizer89), 4, "frequency")]
 	[InlineData(typeof(Columnizer77), 3, "extra")]

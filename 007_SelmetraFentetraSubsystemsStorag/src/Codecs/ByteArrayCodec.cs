@@ -5,7 +5,7 @@ using System;
 namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Codecs
 {
     /// <summary>
-    /// Byte arrays per row; elements non-nullable.
+    /// Byte arrays per row; each empty row becomes one null element.
     /// </summary>
     public class ByteArrayCodec : ArrayCodec<byte>
     {
@@ -16,8 +16,8 @@ namespace Selmetra.Fentetra.Subsystems.Storage.Parquet.ParquetStream.Codecs
             ArrayCodecHelper.ParseColumn(rowCount, column, (byte i) => (byte)i);
 
         /// <summary>
-        /// Non-nullable, although the helper writes a null value for an empty row.
+        /// Must stay nullable so empty rows can be stored as null.
         /// </summary>
-        protected override bool IsNullable => false;
+        protected override bool IsNullable => true;
     }
 }

@@ -18,7 +18,7 @@ public class ColumnizerFactory
     {
         switch (tableId)
         {
-            // Tables 73, 74, 75, 87, 91, 104, 105, 108, 111 and 112 use the small Recordings
+            // Tables 73, 74, 75, 87, 91, 104, 105, 108, 111, 112 and 120 use the small Recordings
             // limits; every other listed table uses Bigs.
             case 16:
                 return new Columnizer16(limits.Bigs);
@@ -126,6 +126,20 @@ public class ColumnizerFactory
                 return new Columnizer112(limits.Recordings);
             case 113:
                 return new Columnizer113(limits.Bigs);
+            case 114:
+                return new Columnizer114(limits.Bigs);
+            case 115:
+                return new Columnizer115(limits.Bigs);
+            case 116:
+                return new Columnizer116(limits.Bigs);
+            case 117:
+                return new Columnizer117(limits.Bigs);
+            case 119:
+                return new Columnizer119(limits.Bigs);
+            case 120:
+                return new Columnizer120(limits.Recordings);
+            case 122:
+                return new Columnizer122(limits.Bigs);
             // Ids that are not listed, including gaps such as 46 or 90, are rejected and not given
             // a default columnizer.
             default:
